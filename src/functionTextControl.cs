@@ -611,9 +611,7 @@ namespace NORBEDOR
 					{
 						try
 						{
-							// Name is read before any null check, so an Enter press with no text
-							// box throws and is shown as Error 11.
-							if (this.textBox_name.Name != null)
+							if (this.textBox_name != null)
 							{
 								if (this.textBox_name.Name == "textBox_lottoOverlay")
 								{
@@ -641,8 +639,8 @@ namespace NORBEDOR
 
 								}
 
+								this.textBox_name.Focus();
 							}
-							this.textBox_name.Focus();
 						} catch (Exception error)
 						{
 							MessageBox.Show(error.Message + "texxControl Error 11");

@@ -42,7 +42,7 @@ namespace NORBEDOR
 
         public MySqlConnection connectionAdmin()
         {
-            string myConnection = "SERVER=203.0.113.10;PORT=3306;DATABASE=pos_admin;UID=pos_user;PASSWORD=YOUR_DB_PASSWORD;Convert Zero Datetime=True";
+            string myConnection = "SERVER=" + System.Configuration.ConfigurationManager.AppSettings["MySqlServer"] + ";PORT=3306;DATABASE=pos_admin;UID=pos_user;PASSWORD=YOUR_DB_PASSWORD;Convert Zero Datetime=True";
 
             try
             {
@@ -66,7 +66,7 @@ namespace NORBEDOR
         public MySqlConnection connectionBasic()
         {
             MySqlConnection databaseConnection = new MySqlConnection();
-            string myConnection = "SERVER=203.0.113.10;PORT=3306;DATABASE="+ getDatabase() + ";UID=pos_user;PASSWORD=YOUR_DB_PASSWORD;Convert Zero Datetime=True";
+            string myConnection = "SERVER=" + System.Configuration.ConfigurationManager.AppSettings["MySqlServer"] + ";PORT=3306;DATABASE="+ getDatabase() + ";UID=pos_user;PASSWORD=YOUR_DB_PASSWORD;Convert Zero Datetime=True";
             databaseConnection.ConnectionString = myConnection;
             databaseConnection.Open();
             
@@ -76,7 +76,7 @@ namespace NORBEDOR
         public SQLiteConnection connectionLocal()
         {
             
-            SQLiteConnection myLocalConnection = new SQLiteConnection("Data Source = " + "MyDatabase.sqlite" + "; Version=3;");
+            SQLiteConnection myLocalConnection = new SQLiteConnection("Data Source = " + "MyDatabase.sqlite" + "; Version=3; Journal Mode=Wal;");
             myLocalConnection.Open();
             return myLocalConnection;
         }
@@ -1042,7 +1042,7 @@ namespace NORBEDOR
         public void updateSyncStatus()
         {
             MySqlConnection connectionBasic = this.connectionBasic();
-            string mysettingConnection = "UPDATE setting_sync SET staff='0',location='0',setting='0',discount='0',printer='0',product='0',sale='0', device_identity=@device_identity WHERE id=1";
+            string mysettingConnection = "UPDATE setting_sync SET staff='0',location='0',setting='0',discount='0',printer='0',product='0',sale_info='0', device_identity=@device_identity WHERE id=1";
             MySqlCommand command_check = new MySqlCommand(mysettingConnection, connectionBasic);
             command_check.Parameters.AddWithValue("@device_identity", macAddress.GetMACAddress());
             command_check.ExecuteNonQuery();

@@ -1,3 +1,4 @@
+using MySql.Data.MySqlClient;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -53,6 +54,47 @@ namespace NORBEDOR
 
         public void centerContent(Panel panel_center)
         {
+            try
+            {
+                // The orders open on the server, one button each; a click opens that order.
+                if (internet.isInternetAvailable())
+                {
+                    MySqlConnection mySqlConnection = internet.connectionBasic();
+                    MySqlCommand cmd = new MySqlCommand("SELECT * FROM res_table WHERE status=1 ORDER BY id", mySqlConnection);
+                    MySqlDataReader rd = cmd.ExecuteReader();
+                    int count = 0;
+                    panel_center.AutoScroll = true;
+                    while (rd.Read())
+                    {
+                        string location_id = rd["location_id"].ToString();
+                        string table_id = rd["table_id"].ToString();
+                        string quick_sale = rd["quick_sale"].ToString();
+                        if (quick_sale == "")
+                        {
+                            quick_sale = "0";
+                        }
+                        Button btn = new Button();
+                        btn.Text = quick_sale == "0" ? "Table " + table_id : "Quick Order " + quick_sale;
+                        btn.Font = new System.Drawing.Font("Georgia", 13);
+                        btn.Size = new System.Drawing.Size(220, 90);
+                        btn.Location = new System.Drawing.Point(10 + 235 * (count % 5), 10 + 100 * (count / 5));
+                        btn.Click += (s, e) =>
+                        {
+                            resFunctionOrderMenu resFunctionOrderMenu = new resFunctionOrderMenu();
+                            resFunctionOrderMenu.setFunctionMenuVariable(panel_Body);
+                            resFunctionOrderMenu.showOrderMenu(location_id, table_id, quick_sale);
+                        };
+                        panel_center.Controls.Add(btn);
+                        count++;
+                    }
+                    rd.Close();
+                    mySqlConnection.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message + " rao error 02");
+            }
         }
 
         void footerContent(Panel panel_footer)

@@ -39,6 +39,9 @@ namespace NORBEDOR
                     case "All":
                         AllOrderBtnFunction();
                         break;
+                    case "Exit":
+                        Application.Exit();
+                        break;
                     default:
                         break;
                 }
