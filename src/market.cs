@@ -63,7 +63,6 @@ namespace NORBEDOR
         public void finalCalculation()
         {
             market m = screen ?? this;
-            gridBinding.sync(m.dataGridView1);
             functionFinalCalculation.calculationAll(m.dataGridView1, m.label_subtotalNumber, m.label_gstNumber, m.label_pstNumber, m.label_depNumber, m.label_envNumber,
                 m.label_totalNumber, m.textBox_redeemLotto, m.textBox_purchaseLotto, m.label_savedNumber, internet.findGst(), internet.findPst(m.label_tax));
             functionFinalCalculation.pennyRoundCalculation(m.label_totalNumber, m.label_roundTotal);

@@ -22,6 +22,7 @@ namespace NORBEDOR
             // 
             this.panel_Body.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel_Body.Name = "panel_Body";
+            this.panel_Body.ControlAdded += new System.Windows.Forms.ControlEventHandler(this.panel_ControlAdded);
             // 
             // restaurant
             // 

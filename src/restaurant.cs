@@ -26,6 +26,21 @@ namespace NORBEDOR
             resFunctionArea.showArea();
         }
 
+        // The res* classes build their screens into panel_Body; each grid they add there follows
+        // its table under Mono (gridBinding).
+        private void panel_ControlAdded(object sender, ControlEventArgs e)
+        {
+            if (e.Control is DataGridView grid)
+            {
+                gridBinding.keep(grid, null);
+            }
+            e.Control.ControlAdded += panel_ControlAdded;
+            foreach (Control child in e.Control.Controls)
+            {
+                panel_ControlAdded(e.Control, new ControlEventArgs(child));
+            }
+        }
+
         private void restaurant_FormClosed(object sender, FormClosedEventArgs e)
         {
             Application.Exit();
