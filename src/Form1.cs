@@ -84,6 +84,14 @@ namespace NORBEDOR
             if ((bool)e.Result)
             {
                 new internet().checkFileJump(this);
+                // The till or restaurant now shows over this hidden form: closing it ends the program.
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Visible)
+                    {
+                        form.FormClosed += (s, a) => Application.Exit();
+                    }
+                }
             }
             else
             {

@@ -722,7 +722,6 @@ namespace NORBEDOR
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "NORBEDOR";
             this.Load += new System.EventHandler(this.market_Load);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.market_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -48,11 +48,6 @@ namespace NORBEDOR
             textBox_password.Focus();
         }
 
-        private void market_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            Application.Exit();
-        }
-
         private void reloadAllValue()
         {
             functionGeneralMarket.reloadAllValue(dataGridView0, dataGridView1, textBox_sale_return, textBox_redeemLotto, textBox_purchaseLotto, textBox_lottoOverlay,

@@ -32,7 +32,6 @@ namespace NORBEDOR
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "NORBEDOR Restaurant";
             this.Load += new System.EventHandler(this.restaurant_Load);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.restaurant_FormClosed);
             this.ResumeLayout(false);
         }
 

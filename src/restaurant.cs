@@ -40,10 +40,5 @@ namespace NORBEDOR
                 panel_ControlAdded(e.Control, new ControlEventArgs(child));
             }
         }
-
-        private void restaurant_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            Application.Exit();
-        }
     }
 }

@@ -246,25 +246,26 @@ namespace NORBEDOR.Tests
             return Directory.Exists(PdfFolder) ? Directory.GetFiles(PdfFolder, "*.pdf") : new string[0];
         }
 
-        /// <summary>The text of the first PDF the printer queue writes after the given list.</summary>
-        public static string Printed(string[] before)
+        /// <summary>The text of the PDFs the printer queue writes after the given list, once there are as many as expected.</summary>
+        public static string Printed(string[] before, int expected = 1)
         {
-            string pdf = null;
             Stopwatch watch = Stopwatch.StartNew();
-            while (pdf == null)
+            string[] pdfs;
+            do
             {
                 Assert.True(watch.Elapsed.TotalSeconds < 60, "nothing printed");
-                Thread.Sleep(200);
-                pdf = Pdfs().Except(before).OrderBy(File.GetLastWriteTime).FirstOrDefault();
-                if (pdf != null && (DateTime.Now - File.GetLastWriteTime(pdf)).TotalMilliseconds < 500)
-                {
-                    pdf = null;
-                }
+                Thread.Sleep(300);
+                pdfs = Pdfs().Except(before).OrderBy(File.GetLastWriteTime).ToArray();
             }
-            Process process = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-            string text = process.StandardOutput.ReadToEnd();
-            process.WaitForExit();
-            return text;
+            while (pdfs.Length < expected || pdfs.Any(pdf => (DateTime.Now - File.GetLastWriteTime(pdf)).TotalMilliseconds < 500));
+            string text = "";
+            foreach (string pdf in pdfs)
+            {
+                Process process = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                text += process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+            }
+            return System.Text.RegularExpressions.Regex.Replace(text, " +", " ");
         }
     }
 
