@@ -121,6 +121,17 @@ namespace NORBEDOR.Tests
         }
 
         [Fact]
+        public void SyncOfTheStaffFlagActivatesAgainAndIsRefused()
+        {
+            Shop.Server("UPDATE setting_sync SET staff = '1' WHERE id = 1");
+            Setting("Sync");
+            Shop.Pump(() => !till.backgroundWorker2.IsBusy && !till.progressBar2.Visible);
+            Assert.Empty(Shop.LocalRows("SELECT * FROM user"));
+            Assert.Empty(Shop.LocalRows("SELECT * FROM product"));
+            Assert.Equal("1", Shop.ServerRows("SELECT staff FROM setting_sync").Single()["staff"]);
+        }
+
+        [Fact]
         public void SyncStartsByItselfAtTheServersTime()
         {
             Shop.Pump(() => till.label_connection.Text == "Online");

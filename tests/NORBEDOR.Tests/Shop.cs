@@ -107,19 +107,15 @@ namespace NORBEDOR.Tests
 
         public static void Server(string sql, params object[] values)
         {
-            using (MySqlConnection connection = new MySqlConnection(Company))
-            {
-                connection.Open();
-                MySqlCommand command = new MySqlCommand(sql, connection);
-                for (int i = 0; i < values.Length; i++)
-                {
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                command.ExecuteNonQuery();
-            }
+            OnServer(sql, values, command => command.ExecuteNonQuery());
         }
 
         public static List<Dictionary<string, string>> ServerRows(string sql, params object[] values)
+        {
+            return OnServer(sql, values, command => Read(command.ExecuteReader()));
+        }
+
+        static T OnServer<T>(string sql, object[] values, Func<MySqlCommand, T> run)
         {
             using (MySqlConnection connection = new MySqlConnection(Company))
             {
@@ -129,26 +125,21 @@ namespace NORBEDOR.Tests
                 {
                     command.Parameters.AddWithValue("@p" + i, values[i]);
                 }
-                return Read(command.ExecuteReader());
+                return run(command);
             }
         }
 
         public static void Local(string sql, params object[] values)
         {
-            using (SQLiteConnection connection = new SQLiteConnection("Data Source = MyDatabase.sqlite; Version=3;"))
-            {
-                connection.Open();
-                SQLiteCommand command = connection.CreateCommand();
-                command.CommandText = sql;
-                for (int i = 0; i < values.Length; i++)
-                {
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                command.ExecuteNonQuery();
-            }
+            OnLocal(sql, values, command => command.ExecuteNonQuery());
         }
 
         public static List<Dictionary<string, string>> LocalRows(string sql, params object[] values)
+        {
+            return OnLocal(sql, values, command => Read(command.ExecuteReader()));
+        }
+
+        static T OnLocal<T>(string sql, object[] values, Func<SQLiteCommand, T> run)
         {
             using (SQLiteConnection connection = new SQLiteConnection("Data Source = MyDatabase.sqlite; Version=3;"))
             {
@@ -159,7 +150,7 @@ namespace NORBEDOR.Tests
                 {
                     command.Parameters.AddWithValue("@p" + i, values[i]);
                 }
-                return Read(command.ExecuteReader());
+                return run(command);
             }
         }
 
