@@ -76,6 +76,7 @@ namespace NORBEDOR
         public SQLiteConnection connectionLocal()
         {
             
+            // WAL, so that a reader still open on one connection does not lock out later writes.
             SQLiteConnection myLocalConnection = new SQLiteConnection("Data Source = " + "MyDatabase.sqlite" + "; Version=3; Journal Mode=Wal;");
             myLocalConnection.Open();
             return myLocalConnection;
