@@ -81,6 +81,27 @@ namespace NORBEDOR.Tests
         }
 
         [Fact]
+        public void KeypadTypesABarcodeAndEnterScansIt()
+        {
+            Shop.Click(till, "Keypad");
+            Keys("1", "0", "0", "2", "Enter");
+            Assert.Equal("Bread", till.dataGridView0.Rows[0]["description"]);
+            Assert.Equal("2.91", till.label_totalNumber.Text);
+            Assert.Empty(boxes.Errors);
+        }
+
+        [Fact]
+        public void LottoOverlayEnterAddsToThePurchasedLottoAndTheTotal()
+        {
+            Scan("1002");
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(till.textBox_lottoOverlay, new object[] { System.EventArgs.Empty });
+            Keys("5", "0", "0", "Enter");
+            Assert.Equal("5.00", till.textBox_purchaseLotto.Text);
+            Assert.Equal("0.00", till.textBox_lottoOverlay.Text);
+            Assert.Equal("7.91", till.label_totalNumber.Text);
+        }
+
+        [Fact]
         public void QuickSaleButtonsSellAndPageSixteenAtATime()
         {
             for (int i = 0; i < 17; i++)
