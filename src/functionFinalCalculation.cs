@@ -107,7 +107,7 @@ namespace NORBEDOR
                 // The last grid row is skipped because it is the row for adding a new entry.
                 for (int a = 0; a < rowCount - 1; a++)
                 {
-                    if(dataGridView1.Rows[a].Cells[3].Value == "")
+                    if(Convert.ToString(dataGridView1.Rows[a].Cells[3].Value) == "")
                     {
                         dataGridView1.Rows[a].Cells[3].Value = 0;
                     }
@@ -241,14 +241,15 @@ namespace NORBEDOR
                 {
                     if (Convert.ToDouble(discountAmount[b]) != 0)
                     {
-                        // Pooled quantity of exactly ±1 for this rule.
-                        if (Convert.ToDouble(discountAmount[b]) == 1 || Convert.ToDouble(discountAmount[b]) == -1)
+                        // Pooled quantity of exactly ±1 for this rule. A group price (type 1) is
+                        // priced by the group branch below.
+                        if ((Convert.ToDouble(discountAmount[b]) == 1 || Convert.ToDouble(discountAmount[b]) == -1) && Convert.ToInt16(type[b]) != 1)
                         {
-                            // With a group size of ±1, discountTemp is subtracted once from the
-                            // line. Tax is charged on the reduced unit price.
+                            // With a group size of ±1, discountTemp comes off the unit price. Tax is
+                            // charged on the reduced unit price.
                             if (Convert.ToInt16(amount[b]) == 1 || Convert.ToInt16(amount[b]) == -1)
                             {
-                                subTotalSum = subTotalSum + Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - Convert.ToDouble(discountTemp[b]);
+                                subTotalSum = subTotalSum + Convert.ToDouble(discountAmount[b]) * (Convert.ToDouble(salePrice[b]) - Convert.ToDouble(discountTemp[b]));
 
                                 if (Convert.ToDouble(envDiscount[b]) != 0)
                                 {
@@ -305,9 +306,9 @@ namespace NORBEDOR
                             // 5.00 plus 1 item at 2.00, which is 12.00.
                             if (Convert.ToInt16(type[b]) == 1)
                             {
-                                // amount must be nonzero. The Floor keeps partial groups at full
-                                // price.
-                                holder = Math.Floor(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
+                                // amount must be nonzero. Truncate keeps partial groups at full
+                                // price, for returns too.
+                                holder = Math.Truncate(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
 
                                 subTotalSum = subTotalSum + holder * Convert.ToDouble(discountTemp[b]);
 
@@ -342,7 +343,7 @@ namespace NORBEDOR
                             }
                             else if (Convert.ToInt16(type[b]) == 2)
                             {
-                                holder = Math.Floor(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
+                                holder = Math.Truncate(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
 
                                 subTotalSum = subTotalSum + Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - holder * Convert.ToDouble(discountTemp[b]);
 
@@ -368,7 +369,7 @@ namespace NORBEDOR
                             }
                             else if (Convert.ToInt16(type[b]) == 3)
                             {
-                                holder = Math.Floor(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
+                                holder = Math.Truncate(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
 
                                 subTotalSum = subTotalSum + Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - holder * Convert.ToDouble(discountTemp[b]);
 
@@ -643,20 +644,20 @@ namespace NORBEDOR
             {
                 double notdiscount = discountAmount * salePrice;
 
-                double discount = Math.Floor(discountAmount / amount) * discountPrice + (discountAmount % amount) * salePrice;
+                double discount = Math.Truncate(discountAmount / amount) * discountPrice + (discountAmount % amount) * salePrice;
 
                 return notdiscount - discount;
             }
             else if (type == 2)
             {
-                return discountPrice * Math.Floor(discountAmount / amount);
+                return discountPrice * Math.Truncate(discountAmount / amount);
             }
             return 0.00;
         }
 
         private static double calculateSavedDiscount(double discountAmount, int amount)
         {
-            return Math.Floor(discountAmount / amount) * 1;
+            return Math.Truncate(discountAmount / amount) * 1;
         }
 
         public static void reintiSomeTextbox(TextBox textBoxCash, TextBox textBoxCreditCard, TextBox textBoxChange)

@@ -24,6 +24,7 @@ namespace NORBEDOR
             // Kept for symmetry with the payment code, but nothing in this method reads it.
             int flagDGV = dataGridView1.Rows.Count;
             String showOnScreen = "";
+            SQLiteConnection myconnectbasic = null;
             try
             {
                 // Only the first run of digits in the scanned text is used, so "abc0123x" looks up
@@ -32,7 +33,7 @@ namespace NORBEDOR
                 {
                     internet ibt = new internet();
 
-                    SQLiteConnection myconnectbasic = ibt.connectionLocal();
+                    myconnectbasic = ibt.connectionLocal();
 
                     SQLiteCommand myreaderbasic = myconnectbasic.CreateCommand();
                     // A barcode may be stored in either column, so one scan can match several
@@ -52,16 +53,15 @@ namespace NORBEDOR
                                 String[] row0 = { sdrbasic["product_id"].ToString(), Regex.Match(barcode, @"\d+").Value, sdrbasic["description"].ToString(), "1", sdrbasic["wholesale_price"].ToString() };
                                 
                                 dataGridView0.Rows.Add(row0);
-                                // Substring(0, 3) throws when the description is shorter than
-                                // three characters. The catch below then reports it, and rows
-                                // added before that point stay in the table.
-                                showOnScreen=sdrbasic["description"].ToString().Substring(0, 3)+ " @1 "+ sdrbasic["wholesale_price"].ToString();
+                                // A description shorter than three characters is padded with
+                                // spaces.
+                                showOnScreen=(sdrbasic["description"].ToString() + "   ").Substring(0, 3)+ " @1 "+ sdrbasic["wholesale_price"].ToString();
                             }
                             else
                             {
                                 String[] row0 = { sdrbasic["product_id"].ToString(), Regex.Match(barcode, @"\d+").Value, sdrbasic["description"].ToString(), "1", sdrbasic["sale_price"].ToString() };
                                 dataGridView0.Rows.Add(row0);
-                                showOnScreen = sdrbasic["description"].ToString().Substring(0, 3) + " @1 " + sdrbasic["sale_price"].ToString();
+                                showOnScreen = (sdrbasic["description"].ToString() + "   ").Substring(0, 3) + " @1 " + sdrbasic["sale_price"].ToString();
                             }
                         }
                         else if (sale_button.Equals(0) && return_button.Equals(1))
@@ -70,13 +70,13 @@ namespace NORBEDOR
                             {
                                 String[] row0 = { sdrbasic["product_id"].ToString(), Regex.Match(barcode, @"\d+").Value, sdrbasic["description"].ToString(), "-1", sdrbasic["wholesale_price"].ToString() };
                                 dataGridView0.Rows.Add(row0);
-                                showOnScreen = sdrbasic["description"].ToString().Substring(0, 3) + " @1 " + sdrbasic["wholesale_price"].ToString();
+                                showOnScreen = (sdrbasic["description"].ToString() + "   ").Substring(0, 3) + " @1 " + sdrbasic["wholesale_price"].ToString();
                             }
                             else
                             {
                                 String[] row0 = { sdrbasic["product_id"].ToString(), Regex.Match(barcode, @"\d+").Value, sdrbasic["description"].ToString(), "-1", sdrbasic["sale_price"].ToString() };
                                 dataGridView0.Rows.Add(row0);
-                                showOnScreen = sdrbasic["description"].ToString().Substring(0, 3) + " @1 "+ sdrbasic["sale_price"].ToString();
+                                showOnScreen = (sdrbasic["description"].ToString() + "   ").Substring(0, 3) + " @1 "+ sdrbasic["sale_price"].ToString();
                             }
                         }
                         // Set for every row read, even when neither button combination matched and
@@ -109,6 +109,7 @@ namespace NORBEDOR
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + " generalFunction Error 01");
+                myconnectbasic?.Close();
             }
             return showOnScreen;
         }
@@ -203,17 +204,17 @@ namespace NORBEDOR
                 double cc = Convert.ToDouble(textBox_creditCard.Text);
                 if (cash!=0 && cc == 0)
                 {
-                    // The result is total minus tender. For example, a total of 10.00 with 20.00
-                    // cash gives -10.00.
-                    textBox_change.Text = (total - cash).ToString("F2");
+                    // The result is tender minus total. For example, a total of 10.00 with 20.00
+                    // cash gives 10.00.
+                    textBox_change.Text = (cash - total).ToString("F2");
                 }
                 else if (cash == 0 && cc != 0)
                 {
-                    textBox_change.Text = (total - cc).ToString("F2");
+                    textBox_change.Text = (cc - total).ToString("F2");
                 }
                 else if (cash != 0 && cc != 0)
                 {
-                    textBox_change.Text = (total - cash - cc).ToString("F2");
+                    textBox_change.Text = (cash + cc - total).ToString("F2");
                 }
                 else
                 {

@@ -104,9 +104,9 @@ namespace NORBEDOR
                 double roundTotal = Convert.ToDouble(label_roundTotal.Text.ToString());
                 double change = Convert.ToDouble(textBox_change.Text.ToString());
 
-                double cash_change = cashFlag + change;
+                double cash_change = cashFlag - change;
                 double cash_cc = cashFlag + ccFlag;
-                double cash_cc_change = cashFlag + ccFlag + change;
+                double cash_cc_change = cashFlag + ccFlag - change;
 
                 int flagDGV = dataGridView1.Rows.Count;
                 // A row count of 1 or less is treated as empty, because the grid keeps a trailing
@@ -121,10 +121,10 @@ namespace NORBEDOR
                     // total or the rounded total. The values are compared as ToString() text, so
                     // each side must format to exactly the same string. This branch does not open
                     // the drawer.
-                    if (cashFlag.ToString() == "0" && (cash_cc.ToString() == total.ToString() || cash_cc.ToString() == roundTotal.ToString()))
+                    if (label_payment_made.Text == "0" && cashFlag.ToString() == "0" && (cash_cc.ToString() == total.ToString() || cash_cc.ToString() == roundTotal.ToString()))
                     {
+                        if (!insertDataDBOffline()) return;
                         panel_make_payment_transfer.Visible = true;
-                        insertDataDBOffline();
                         market market = new market();
                         market.showOnScreen("  Total Due " + label_totalNumber.Text.ToString(), "  Change " + textBox_change.Text.ToString() +" Sav -"+label_savedNumber.Text.ToString());
                         label_payment_made.Text = "1";
@@ -133,8 +133,8 @@ namespace NORBEDOR
                         || cash_change.ToString() == roundTotal.ToString() || cash_cc.ToString() == total.ToString() || cash_cc.ToString() == roundTotal.ToString()
                         || cashFlag.ToString() == roundTotal.ToString()))
                     {
+                        if (!insertDataDBOffline()) return;
                         panel_make_payment_transfer.Visible = true;
-                        insertDataDBOffline();
                         market market = new market();
                         market.showOnScreen("  Total Due " + label_totalNumber.Text.ToString(), "  Change " + textBox_change.Text.ToString() + " Sav -" + label_savedNumber.Text.ToString());
                         label_payment_made.Text = "1";
@@ -144,10 +144,10 @@ namespace NORBEDOR
                         functionPrinter functPrint = new functionPrinter();
                         functPrint.opencashdraw();
                     }
-                    else if (ccFlag.ToString()==total.ToString())
+                    else if (label_payment_made.Text == "0" && ccFlag.ToString()==total.ToString())
                     {
+                        if (!insertDataDBOffline()) return;
                         panel_make_payment_transfer.Visible = true;
-                        insertDataDBOffline();
                         market market = new market();
                         market.showOnScreen("  Total Due " + label_totalNumber.Text.ToString(), "  Change " + textBox_change.Text.ToString() + " Sav -" + label_savedNumber.Text.ToString());
                         label_payment_made.Text = "1";
@@ -178,9 +178,9 @@ namespace NORBEDOR
         /// <summary>
         /// Writes one sale_info row and its sale_product rows to the local SQLite database, then
         /// colours the pay button. Nothing is written when the grid has no rows and both lotto
-        /// boxes are empty.
+        /// boxes are empty. Returns false when the sale could not be saved; nothing is kept then.
         /// </summary>
-        void insertDataDBOffline()
+        bool insertDataDBOffline()
         {
             int flagDGV = dataGridView1.Rows.Count;
             double price = 0;
@@ -196,6 +196,7 @@ namespace NORBEDOR
             {
                 purchaseFlag = Convert.ToDouble(textBox_purchaseLotto.Text);
             }
+            SQLiteConnection myconnectbasic = null;
             if (flagDGV > 0 || !textBox_redeemLotto.Text.Equals("") || !textBox_purchaseLotto.Text.Equals(""))
             {
                 try
@@ -204,7 +205,8 @@ namespace NORBEDOR
                     String localDateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", new CultureInfo("en-US"));
                     internet ibt = new internet();
 
-                    SQLiteConnection myconnectbasic = ibt.connectionLocal();
+                    myconnectbasic = ibt.connectionLocal();
+                    SQLiteTransaction transaction = myconnectbasic.BeginTransaction();
                     SQLiteCommand myreaderbasic = myconnectbasic.CreateCommand();
 
                     double cashFlag=0;
@@ -268,8 +270,8 @@ namespace NORBEDOR
                             barcode = dataGridView1.Rows[i].Cells[1].Value.ToString();
                             description = dataGridView1.Rows[i].Cells[2].Value.ToString();
                             // Quantity goes through Int16, so values outside -32768 to 32767 throw
-                            // partway through the loop. Rows inserted before that point are kept,
-                            // because there is no transaction.
+                            // partway through the loop. The transaction then keeps none of the
+                            // sale.
                             amount = Convert.ToInt16(dataGridView1.Rows[i].Cells[3].Value.ToString());
                             price = Convert.ToDouble(dataGridView1.Rows[i].Cells[4].Value.ToString());
                             String sqlinsert = "INSERT INTO sale_product (product_id, barcode, description, amount, price, invoice, time, return_to_company, helper) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8)";
@@ -289,6 +291,7 @@ namespace NORBEDOR
                         myreaderbasic.ExecuteNonQuery();
                     }
 
+                    transaction.Commit();
                     myconnectbasic.Close();
 
                     button_make_payment.BackColor = Color.Brown;
@@ -296,8 +299,11 @@ namespace NORBEDOR
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message + " functionMp error 01");
+                    myconnectbasic?.Close();
+                    return false;
                 }
             }
+            return true;
         }
         /// <summary>
         /// Does the same work as insertDataDBOffline against MySQL. It uses sale_info_ prefixed

@@ -76,7 +76,7 @@ namespace NORBEDOR
                 // would add a second copy of its items and totals.
                 deleteCustomerInfo("Customer1");
 
-                insertTempCustomerInfo("Customer1");
+                if (!insertTempCustomerInfo("Customer1")) return;
 
                 functionGeneralMarket.reloadAllValue(
                     dataGridView0, dataGridView1,
@@ -106,7 +106,7 @@ namespace NORBEDOR
             {
                 deleteCustomerInfo("Customer2");
 
-                insertTempCustomerInfo("Customer2");
+                if (!insertTempCustomerInfo("Customer2")) return;
 
                 functionGeneralMarket.reloadAllValue(
                     dataGridView0, dataGridView1,
@@ -128,7 +128,7 @@ namespace NORBEDOR
             {
                 deleteCustomerInfo("Customer3");
 
-                insertTempCustomerInfo("Customer3");
+                if (!insertTempCustomerInfo("Customer3")) return;
 
                 functionGeneralMarket.reloadAllValue(
                     dataGridView0, dataGridView1,
@@ -183,9 +183,10 @@ namespace NORBEDOR
 
         /// <summary>
         /// Saves the on-screen items and totals for customerNumber. Cash, card and change are saved
-        /// but loadTempCustomerInfo does not restore them.
+        /// but loadTempCustomerInfo does not restore them. Returns false when saving failed, so
+        /// that the sale stays on screen.
         /// </summary>
-        private void insertTempCustomerInfo(string customerNumber)
+        private bool insertTempCustomerInfo(string customerNumber)
         {
             //******************************************//
             //Insert Customer //
@@ -209,10 +210,10 @@ namespace NORBEDOR
                     textBox_purchaseLotto.Text.Equals("") == false)
             {
 
+                SQLiteConnection sqlite_conn = null;
                 try
                 {
                     internet internet = new internet();
-                    SQLiteConnection sqlite_conn; 
                     sqlite_conn = internet.connectionLocal();
                     SQLiteCommand sqlite_cmd;
                     sqlite_cmd = sqlite_conn.CreateCommand();
@@ -224,7 +225,8 @@ namespace NORBEDOR
                     string currTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", new CultureInfo("en-US"));
 
                     // The labels must hold numeric text; an empty or non-numeric label throws, the
-                    // catch shows a message, and nothing at all is saved for this customer.
+                    // catch shows a message, nothing at all is saved for this customer and the sale
+                    // stays on screen.
                     double subtotal = Convert.ToDouble(label_subtotalNumber.Text);
                     double gst = Convert.ToDouble(label_gstNumber.Text);
                     double pst = Convert.ToDouble(label_pstNumber.Text);
@@ -308,12 +310,14 @@ namespace NORBEDOR
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message + " fNextCus error 01");
+                    sqlite_conn?.Close();
+                    return false;
                 }
 
             }
 
 
-
+            return true;
         }
 
         /// <summary>
@@ -325,11 +329,11 @@ namespace NORBEDOR
             //******************************************//
             //LOAD Customer //
             internet internet = new internet();
+            SQLiteConnection sqlite_conn = null;
 
             try
             {
 
-                SQLiteConnection sqlite_conn;
                 sqlite_conn = internet.connectionLocal();
                 SQLiteCommand sqlite_cmd;
                 sqlite_cmd = sqlite_conn.CreateCommand();
@@ -385,6 +389,7 @@ namespace NORBEDOR
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + "fNextCus error 02");
+                sqlite_conn?.Close();
             }
 
 

@@ -72,6 +72,7 @@ namespace NORBEDOR
                 int height_temp = 0;
                 int height_constant = 115;
                 string buttonText = "";
+                for (int i = panel_default.Controls.Count - 1; i >= 0; i--) panel_default.Controls[i].Dispose();
                 panel_default.Controls.Clear();
                 // Thirteen buttons are laid out three per row. A button's first word is what
                 // addSettingAction switches on, so labels must keep distinct first words.

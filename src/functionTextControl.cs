@@ -301,7 +301,8 @@ namespace NORBEDOR
 				string name = "";
 
 				// Clearing first keeps repeated calls from stacking a second set of buttons on the
-				// panel.
+				// panel. The old ones are disposed.
+				for (int i = this.panel_default.Controls.Count - 1; i >= 0; i--) this.panel_default.Controls[i].Dispose();
 				this.panel_default.Controls.Clear();//before find clear previous items
 
 				//( number 0...9, delete, clear and Enter)  in calculator
@@ -718,9 +719,9 @@ namespace NORBEDOR
 						this.dataGridView1.Rows[rowIndex].Cells[3].Value = "0";
 					}
 					// The display line is the first three characters of column 2, "@" and the
-					// quantity, then column 4. Column 2 text shorter than three characters throws
-					// here.
-					string string_market_Temp = this.dataGridView1.Rows[rowIndex].Cells[2].Value.ToString().Substring(0, 3) + " @" + this.dataGridView1.Rows[rowIndex].Cells[3].Value.ToString() + " " + this.dataGridView1.Rows[rowIndex].Cells[4].Value.ToString();
+					// quantity, then column 4. Column 2 text shorter than three characters is
+					// padded with spaces.
+					string string_market_Temp = (this.dataGridView1.Rows[rowIndex].Cells[2].Value.ToString() + "   ").Substring(0, 3) + " @" + this.dataGridView1.Rows[rowIndex].Cells[3].Value.ToString() + " " + this.dataGridView1.Rows[rowIndex].Cells[4].Value.ToString();
 
 					// pass string_market_Temp to market class to show print and other functions
 

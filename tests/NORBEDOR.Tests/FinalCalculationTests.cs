@@ -41,10 +41,32 @@ namespace NORBEDOR.Tests
         }
 
         [Fact]
-        public void GroupOfOneTakesTheDiscountOffTheLine()
+        public void GroupOfOneSellsAtTheGroupPriceOrTakesTheDiscountOff()
         {
             Scan("2004");
-            Assert.Equal("1.00 0.05 0.00 0.00 0.00 1.05 1.05 1.00", Totals());
+            Assert.Equal("0.25 0.01 0.00 0.00 0.00 0.26 0.25 1.00", Totals());
+            Scan("2005");
+            Assert.Equal("1.00 0.01 0.00 0.00 0.00 1.01 1.00 1.25", Totals());
+        }
+
+        [Fact]
+        public void ReturnsGiveBackWhatTheSaleCharged()
+        {
+            till.button_return.PerformClick();
+            Scan("2005");
+            Assert.Equal("-0.75", till.label_subtotalNumber.Text);
+            till.dataGridView0.Clear();
+            Scan("2001", "2001", "2001", "2001");
+            Assert.Equal("-7.00 -0.35 0.00 0.00 0.00 -7.35 -7.35 -1.00", Totals());
+        }
+
+        [Fact]
+        public void ClearedQuantityCountsAsNone()
+        {
+            Scan("1001", "1002");
+            till.dataGridView0.Rows[0]["amount"] = System.DBNull.Value;
+            Assert.Equal("2.60", till.label_subtotalNumber.Text);
+            Assert.Empty(boxes.Errors);
         }
 
         [Fact]

@@ -64,7 +64,7 @@ namespace NORBEDOR.Tests
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(till.textBox_cash, new object[] { System.EventArgs.Empty });
             Keys("Void", "2", "0", "0", "0");
             Assert.Equal("20.00", till.textBox_cash.Text);
-            Assert.Equal("-14.80", till.textBox_change.Text);
+            Assert.Equal("14.80", till.textBox_change.Text);
             till.dataGridView1.CurrentCell = till.dataGridView1.Rows[0].Cells[3];
             till.dataGridView1.Focus();
             typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(till.dataGridView1, new object[] { new DataGridViewCellEventArgs(3, 0) });
@@ -172,21 +172,50 @@ namespace NORBEDOR.Tests
             Shop.Click(till, "Credit Card");
             Assert.Equal("5.19", till.textBox_creditCard.Text);
             Shop.Click(till, "Make Payment");
+            Shop.Click(till, "Make Payment");
             Assert.Equal("5.19", Shop.LocalRows("SELECT cc FROM sale_info").Single()["cc"]);
+            Assert.Single(Shop.LocalRows("SELECT * FROM sale_product"));
             Assert.Equal(drawer, Shop.Size(Shop.DrawerFile));
         }
 
         [Fact]
-        public void ChangeIsTheTotalLessTheTenderWhenTheTenderCoversIt()
+        public void SaleThatCannotBeSavedIsNotMarkedPaid()
+        {
+            Scan("1001", "1002");
+            till.dataGridView0.Rows[1]["amount"] = "2x";
+            long drawer = Shop.Size(Shop.DrawerFile);
+            Shop.Click(till, "Exact");
+            Shop.Click(till, "Make Payment");
+            Assert.Contains(boxes.Errors, e => e.EndsWith("functionMp error 01"));
+            Assert.Equal("0", till.label_payment_made.Text);
+            Assert.False(till.panel_make_payment_transfer.Visible);
+            Assert.Equal(drawer, Shop.Size(Shop.DrawerFile));
+            Assert.Empty(Shop.LocalRows("SELECT * FROM sale_info"));
+            Assert.Empty(Shop.LocalRows("SELECT * FROM sale_product"));
+            till.dataGridView0.Rows[1]["amount"] = "2";
+            Shop.Click(till, "Exact");
+            Shop.Click(till, "Make Payment");
+            Assert.Equal("1", till.label_payment_made.Text);
+            Assert.Equal(2, Shop.LocalRows("SELECT * FROM sale_product").Count);
+        }
+
+        [Fact]
+        public void ChangeIsTheTenderLessTheTotalWhenTheTenderCoversIt()
         {
             Scan("1001");
             till.textBox_cash.Text = "3.00";
             Assert.Equal("0.00", till.textBox_change.Text);
             till.textBox_creditCard.Text = "3.00";
-            Assert.Equal("-0.80", till.textBox_change.Text);
+            Assert.Equal("0.80", till.textBox_change.Text);
             till.textBox_cash.Text = "0.00";
             till.textBox_creditCard.Text = "6.00";
-            Assert.Equal("-0.80", till.textBox_change.Text);
+            Assert.Equal("0.80", till.textBox_change.Text);
+            till.textBox_creditCard.Text = "0.00";
+            till.textBox_cash.Text = "10.00";
+            Assert.Equal("4.80", till.textBox_change.Text);
+            Shop.Click(till, "Make Payment");
+            Assert.Equal("1", till.label_payment_made.Text);
+            Assert.Equal("10 4.8", string.Join(" ", Shop.LocalRows("SELECT cash, cash_change FROM sale_info").Single().Values));
         }
 
         [Fact]
@@ -205,6 +234,11 @@ namespace NORBEDOR.Tests
             Shop.Click(till, "Next Customer");
             Assert.Equal("Bread", till.dataGridView0.Rows.Cast<System.Data.DataRow>().Single()["description"]);
             Assert.Empty(boxes.Errors);
+            till.dataGridView0.Rows[0]["amount"] = "2x";
+            Shop.Click(till, "Next Customer");
+            Assert.Contains(boxes.Errors, e => e.EndsWith("fNextCus error 01"));
+            Assert.Equal("Customer2", till.groupBox_data.Text);
+            Assert.Equal("Bread", till.dataGridView0.Rows.Cast<System.Data.DataRow>().Single()["description"]);
         }
     }
 }

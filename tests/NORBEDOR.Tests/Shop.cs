@@ -82,18 +82,20 @@ namespace NORBEDOR.Tests
             Product("2002", "Soda", "Drinks", "Soda", "1", "1", 0, 0, 1.75, 1.00, "0");
             Product("2003", "Candy", "Sweets", "Bar", "0", "0", 0, 0, 1.00, 0.80, "0");
             Product("2004", "Gum", "Sweets", "Gum", "1", "0", 0, 0, 1.25, 1.00, "0");
+            Product("2005", "Mints", "Sweets", "Mint", "0", "0", 0, 0, 1.00, 0.80, "0");
             Product("060100039928", "Kit", "Kits", "Kit", "0", "0", 0, 0, 29.99, 29.99, "0");
             Product("060100040078", "Taste", "Kits", "Taste", "0", "0", 0, 0, 9.99, 9.99, "0");
             // department, class, amount, discount, type: 3 chips for 5.00; 0.50 off every 2 sodas;
-            // 1.00 off every 4 candy bars; a gum at 0.25 off
+            // 1.00 off every 4 candy bars; gums at 0.25 each; 0.25 off every mint
             Server("INSERT INTO setting_discount (setting_discount_department, setting_discount_class, setting_discount_amount, setting_discount, setting_discount_type) VALUES " +
-                "('Snacks', 'Chips', 3, 5.00, 1), ('Drinks', 'Soda', 2, 0.50, 2), ('Sweets', 'Bar', 4, 1.00, 3), ('', 'Gum', 1, 0.25, 1)");
-            Server("INSERT INTO res_location (location_name, location_table, location_active) VALUES ('Patio', 25, 1), ('Hall', 6, 1), ('Closed', 4, 0)");
-            Server("INSERT INTO res_menu (res_menu_name, res_menu_list_number, res_menu_active) VALUES ('Mains', 2, 1), ('Drinks', 1, 1)");
+                "('Snacks', 'Chips', 3, 5.00, 1), ('Drinks', 'Soda', 2, 0.50, 2), ('Sweets', 'Bar', 4, 1.00, 3), ('', 'Gum', 1, 0.25, 1), ('', 'Mint', 1, 0.25, 2)");
+            Server("INSERT INTO res_location (location_name, location_table, location_active) VALUES ('Patio', 25, 1), ('Hall', 6, 1), ('Closed', 4, 0), ('Main Hall', 3, 1)");
+            Server("INSERT INTO res_menu (res_menu_name, res_menu_list_number, res_menu_active) VALUES ('Mains', 2, 1), ('Drinks', 1, 1), ('Hot Drinks', 3, 1)");
             Server("INSERT INTO res_product (product_name, product_supplier, product_class, product_department, product_menu, pst_check, gst_check, lct_check, glct_check, " +
                 "price_mon, price_tue, price_wed, price_thu, price_fri, price_sat, price_sun, product_type, product_active) VALUES " +
                 "('Coffee', 'Acme', 'Hot', 'Bar', 'Drinks', '0', '1', '0', '0', 2.01, 2.02, 2.03, 2.04, 2.05, 2.06, 2.07, 'dish', 1), " +
-                "('Soup', 'Acme', 'Hot', 'Kitchen', 'Mains', '1', '1', '0', '0', 6.01, 6.02, 6.03, 6.04, 6.05, 6.06, 6.07, 'dish', 1)");
+                "('Soup', 'Acme', 'Hot', 'Kitchen', 'Mains', '1', '1', '0', '0', 6.01, 6.02, 6.03, 6.04, 6.05, 6.06, 6.07, 'dish', 1), " +
+                "('Tea', 'Acme', 'Hot', 'Bar', 'Hot Drinks', '0', '1', '0', '0', 1.51, 1.52, 1.53, 1.54, 1.55, 1.56, 1.57, 'dish', 1)");
         }
 
         public static void Product(string barcode, string description, string department, string klass, string gst, string pst,
