@@ -130,13 +130,14 @@ namespace NORBEDOR
         {
             PrinterSettings settings = new PrinterSettings();
             string selected_printer_name = "";
+            SQLiteConnection sqlite_conn2 = null;
 
             try
             {
                 string query = "SELECT * FROM setting_printer";
 
                 internet onl = new internet();
-                SQLiteConnection sqlite_conn2 = onl.connectionLocal();
+                sqlite_conn2 = onl.connectionLocal();
 
                 SQLiteCommand sqlite_cmd2;
                 sqlite_cmd2 = sqlite_conn2.CreateCommand();
@@ -164,6 +165,7 @@ namespace NORBEDOR
             catch (Exception)
             {
                 MessageBox.Show("Not Find Print" + selected_printer_name);     //open cash drawer
+                sqlite_conn2?.Close();
             }
 
             try

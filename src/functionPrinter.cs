@@ -560,6 +560,7 @@ namespace NORBEDOR {
 				}
 				catch (Exception error) {
 					MessageBox.Show(error.Message + " printer error 08");
+					connection.Close();
 				}
 			}
 		}
@@ -597,12 +598,12 @@ namespace NORBEDOR {
 				// next ExecuteReader, because MySQL allows only one open reader per connection.
 				MySqlDataReader resultSetting = sqlCommand.ExecuteReader();
 				while (resultSetting.Read()) {
-					title = resultSetting["receipt_title"].ToString() + " \n";
-					address = resultSetting["receipt_address"].ToString() + " \n";
-					if (resultSetting["receipt_address2"].ToString() != "") {
-						address2 = resultSetting["receipt_address2"].ToString() + " \n";
+					title = resultSetting["setting_printer_receipt_title"].ToString() + " \n";
+					address = resultSetting["setting_printer_receipt_address"].ToString() + " \n";
+					if (resultSetting["setting_printer_receipt_address2"].ToString() != "") {
+						address2 = resultSetting["setting_printer_receipt_address2"].ToString() + " \n";
 					}
-					phone = resultSetting["receipt_phone"].ToString() + " \n";
+					phone = resultSetting["setting_printer_receipt_phone"].ToString() + " \n";
 				}
 				resultSetting.Close();
 				shop = title + address + address2 + phone + cashierText + invoiceText;
@@ -626,8 +627,7 @@ namespace NORBEDOR {
 				MessageBox.Show(eroor.Message + " printer error 10");
 			}
 			try {
-				// This query reads table saleInfo, while the cash-out queries read sale_info.
-				string saleinfo = "SELECT * FROM saleInfo WHERE sale_info_invoice=@invoice";
+				string saleinfo = "SELECT * FROM sale_info WHERE sale_info_invoice=@invoice";
 				MySqlCommand sqlCommand = new MySqlCommand(saleinfo, connection) {
 					CommandType = System.Data.CommandType.Text
 				};
@@ -690,13 +690,12 @@ namespace NORBEDOR {
 				if (Convert.ToDouble(saved) != 0) {
 					shop = shop + "    Total Saving: " + saved.ToString() + "\n";
 				}
-				// The connection is closed only when formatting succeeds. Any earlier failure
-				// leaves it open.
 				connection.Close();
 			}
 			catch (Exception error) {
 				MessageBox.Show(error.Message + " printer error 12");
 			}
+			connection.Close();
 			return shop;
 		}
 		/// <summary>

@@ -37,10 +37,11 @@ namespace NORBEDOR
         {
             // Online variant. It reads the highest invoice number and then counts down, one query
             // pair per invoice.
+            MySqlConnection con = null;
             try
             {
                 internet it = new internet();
-                MySqlConnection con = it.connectionBasic();
+                con = it.connectionBasic();
                 int width = 0;
                 int height = 0;
                 int height_temp = 0;
@@ -55,9 +56,15 @@ namespace NORBEDOR
                 while (reader.Read())
                 {
 
-                    // A NULL max (empty table) gives an empty string, which Convert.ToUInt32
-                    // cannot parse. The catch below reports it as "freprint error 01".
-                    temp = Convert.ToUInt32(reader["lagernumber"].ToString());
+                    // A NULL max (empty table) gives an empty string: there is nothing to reprint.
+                    if (reader["lagernumber"].ToString() != "")
+                    {
+                        temp = Convert.ToUInt32(reader["lagernumber"].ToString());
+                    }
+                    else
+                    {
+                        MessageBox.Show("No Reprint");
+                    }
                 }
                 if (!reader.HasRows)
                 {
@@ -69,11 +76,11 @@ namespace NORBEDOR
                 // the two breaks below.
                 while (temp >= 0)
                 {
-                    MySqlCommand cmd_info = new MySqlCommand("SELECT * FROM sale_info WHERE invoice=@invoice AND time=@time", con);
+                    MySqlCommand cmd_info = new MySqlCommand("SELECT * FROM sale_info WHERE invoice=@invoice AND DATE(time)=@time", con);
                     cmd_info.CommandType = CommandType.Text;
                     cmd_info.Parameters.AddWithValue("@invoice", temp.ToString());
-                    // Rows match only when time equals the whole label text, not just its date.
-                    cmd_info.Parameters.AddWithValue("@time", this.label_time.Text);
+                    // Rows match on the calendar date of the label, as offline.
+                    cmd_info.Parameters.AddWithValue("@time", this.real_time[0]);
                     MySqlDataReader reader_info = cmd_info.ExecuteReader();
                     buttonText = temp.ToString();
                     while (reader_info.Read())
@@ -96,10 +103,10 @@ namespace NORBEDOR
                         p = true;
                     }
                     reader_info.Close();
-                    MySqlCommand cmd_sale = new MySqlCommand("SELECT * FROM sale_sm WHERE sale_invoice=@invoice AND time=@time", con);
+                    MySqlCommand cmd_sale = new MySqlCommand("SELECT * FROM sale_sm WHERE sale_invoice=@invoice AND DATE(time)=@time", con);
                     cmd_sale.CommandType = CommandType.Text;
                     cmd_sale.Parameters.AddWithValue("@invoice", temp.ToString());
-                    cmd_sale.Parameters.AddWithValue("@time", this.label_time.Text);
+                    cmd_sale.Parameters.AddWithValue("@time", this.real_time[0]);
                     MySqlDataReader reader_sale = cmd_sale.ExecuteReader();
                     while (reader_sale.Read())
                     {
@@ -142,6 +149,7 @@ namespace NORBEDOR
             catch (Exception e)
             {
                 MessageBox.Show(e.Message + " freprint error 01");
+                con?.Close();
             }
 
         }
@@ -151,10 +159,11 @@ namespace NORBEDOR
         {
             // Offline variant against the local SQLite store. It counts down from max(id) - 1 and
             // matches on the calendar date instead of the exact time.
+            SQLiteConnection con = null;
             try
             {
                 internet it = new internet();
-                SQLiteConnection con = it.connectionLocal();
+                con = it.connectionLocal();
                 SQLiteCommand cmd1 = con.CreateCommand();
                 int width = 0;
                 int height = 0;
@@ -174,9 +183,7 @@ namespace NORBEDOR
                     // temp at 0 in that case, so only invoice 0 is tried.
                     if (reader["lagernumber"].ToString() != "")
                     {
-                        // Convert.ToInt16 throws above 32767, and the catch reports that as
-                        // "freprint error 02".
-                        temp = Convert.ToInt16(reader["lagernumber"].ToString()) - 1;
+                        temp = Convert.ToInt32(reader["lagernumber"].ToString()) - 1;
                     }
                     // Any returned row clears the flag. Because the aggregate always returns a
                     // row, "No Reprint" shows only if the query returns nothing at all.
@@ -266,6 +273,7 @@ namespace NORBEDOR
             catch (Exception e)
             {
                 MessageBox.Show(e.Message + " freprint error 02");
+                con?.Close();
             }
 
         }

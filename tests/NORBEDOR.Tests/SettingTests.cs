@@ -85,6 +85,9 @@ namespace NORBEDOR.Tests
             string printed = Shop.Printed(pdfs);
             Assert.Contains("Invoice: # 0", printed);
             Assert.Contains("Milk 2L 1 $4.8", printed);
+            Shop.Local("INSERT INTO sale_info (id, invoice, redeem_lotto, pur_lotto, time) VALUES (40000, '39999', '0', '0', @p0)", Today() + " 09:00:00");
+            Setting("Reprint");
+            Assert.StartsWith("39999 ", Shop.All<Button>(till.panel_default).Single().Text);
         }
 
         [Fact]
