@@ -41,7 +41,8 @@ namespace NORBEDOR
                     int column = cell == null ? 0 : cell.ColumnIndex;
                     removing = true;
                     table.Rows[e.RowIndex].Delete();
-                    ((CurrencyManager)grid.BindingContext[table]).Refresh();
+                    grid.DataSource = null;
+                    grid.DataSource = table;
                     if (row >= 0)
                     {
                         grid.CurrentCell = grid.Rows[row].Cells[column];

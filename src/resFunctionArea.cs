@@ -146,10 +146,9 @@ namespace NORBEDOR
             btn.Size = new Size(width, height);
             btn.Click += (s, e) =>
             {
-                // Only the first word of the button text is passed on. A name such as "Main Hall"
-                // becomes "Main", and the later lookup by location_name must still match that.
+                // The whole name is passed on, so "Main Hall" is looked up as "Main Hall".
                 pieces_location = btn.Text.Split(' ');
-                addLocationFunction(pieces_location[0],  panel_area_table);
+                addLocationFunction(btn.Text,  panel_area_table);
 
             };
             panel_area_location.Controls.Add(btn);
@@ -181,7 +180,8 @@ namespace NORBEDOR
             int count_table = 0;
             int number_of_button_per_page = 20;
             // Clearing the panel first also drops the Prev, Next and page label, which are added
-            // again at the end.
+            // again at the end. All but the reused page label are disposed.
+            for (int i = panel_area_table.Controls.Count - 1; i >= 0; i--) if (panel_area_table.Controls[i] != label_table) panel_area_table.Controls[i].Dispose();
             panel_area_table.Controls.Clear();
 
             sqlite_command_table.CommandText = "SELECT * FROM location WHERE location_name=@location_name ORDER BY id";
@@ -285,10 +285,9 @@ namespace NORBEDOR
             btn.Size = new Size(300, 80);
             btn.Click += (s, e) =>
             {
-                // page[1] assumes the location text has no space. Only the first word is ever
-                // passed in, so it holds the page number.
+                // The page number is the label's last word, after the location name.
                 page = label_table.Text.Split(' ');
-                int pageConvert = Convert.ToInt16(page[1]);
+                int pageConvert = Convert.ToInt16(page[page.Length - 1]);
                 // Page 1 is the lower bound, so Prev does nothing there.
                 if (pageConvert != 1)
                 {
@@ -314,9 +313,9 @@ namespace NORBEDOR
             btn_next.Click += (s, e) =>
             {
                 page = label_table.Text.Split(' ');
-                int pageConvert = Convert.ToInt16(page[1]);
+                int pageConvert = Convert.ToInt16(page[page.Length - 1]);
                 // Stops at number_of_page, which comes from the last location row drawn.
-                if (pageConvert != number_of_page)
+                if (pageConvert < number_of_page)
                 {
                     pageConvert++;
                     int width = 110;

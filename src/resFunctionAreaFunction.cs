@@ -24,16 +24,18 @@ namespace NORBEDOR
         /// </summary>
         public bool selectTable(string location_id, string table_id, string helper)
         {
+            MySqlConnection mySqlConnection = null;
             try
             {
                 //online select
                 if (internet.isInternetAvailable() == true)
                 {
-                    MySqlConnection mySqlConnection = internet.connectionBasic();
+                    mySqlConnection = internet.connectionBasic();
 
-                    // The check and the insert are separate statements, so two devices could both
-                    // pass the check before either inserts.
-                    MySqlCommand cmd = new MySqlCommand("SELECT * FROM res_table WHERE location_id=@location_id AND table_id=@table_id AND status=1", mySqlConnection);
+                    // The check locks the rows it reads until the insert is committed, so a second
+                    // device waits and then sees this claim.
+                    MySqlTransaction transaction = mySqlConnection.BeginTransaction();
+                    MySqlCommand cmd = new MySqlCommand("SELECT * FROM res_table WHERE location_id=@location_id AND table_id=@table_id AND status=1 FOR UPDATE", mySqlConnection);
                     cmd.CommandType = CommandType.Text;
                     cmd.Parameters.AddWithValue("@location_id", location_id);
                     cmd.Parameters.AddWithValue("@table_id", table_id);
@@ -56,13 +58,14 @@ namespace NORBEDOR
                         cmdd.Parameters.AddWithValue("@helper", helper);
                         cmdd.ExecuteNonQuery();
                     }
+                    transaction.Commit();
                     mySqlConnection.Close();
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + " st error 01");
-
+                mySqlConnection?.Close();
             }
 
 
@@ -76,14 +79,18 @@ namespace NORBEDOR
         public string selectQuickSale(string helper)
         {
             string quickSale = "";
+            MySqlConnection mySqlConnection = null;
             try
             {
                 //online select
                 if (internet.isInternetAvailable() == true)
                 {
-                    MySqlConnection mySqlConnection = internet.connectionBasic();
+                    mySqlConnection = internet.connectionBasic();
 
-                    MySqlCommand cmd = new MySqlCommand("SELECT MAX(quick_sale) as largest FROM res_table WHERE status=1", mySqlConnection);
+                    // As in selectTable, the rows read stay locked until the new number is
+                    // committed, so two devices never take the same number.
+                    MySqlTransaction transaction = mySqlConnection.BeginTransaction();
+                    MySqlCommand cmd = new MySqlCommand("SELECT MAX(quick_sale) as largest FROM res_table WHERE status=1 FOR UPDATE", mySqlConnection);
                     cmd.CommandType = CommandType.Text;
                     bool insert = true;
                     MySqlDataReader rd = cmd.ExecuteReader();
@@ -104,13 +111,15 @@ namespace NORBEDOR
                         cmdd.Parameters.AddWithValue("@helper", helper);
                         cmdd.ExecuteNonQuery();
                     }
+                    transaction.Commit();
                     mySqlConnection.Close();
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + " st error 01");
-
+                mySqlConnection?.Close();
+                quickSale = "";
             }
             return quickSale;
 
@@ -123,12 +132,13 @@ namespace NORBEDOR
         public bool checkTable(string location_id, string table_id, string helper)
         {
             bool valid = false;
+            MySqlConnection mySqlConnection = null;
             try
             {
 
                 if (internet.isInternetAvailable() == true)
                 {
-                    MySqlConnection mySqlConnection = internet.connectionBasic();
+                    mySqlConnection = internet.connectionBasic();
 
                     MySqlCommand cmd = new MySqlCommand("SELECT * FROM res_table WHERE location_id=@location_id AND table_id=@table_id AND status=1", mySqlConnection);
                     cmd.CommandType = CommandType.Text;
@@ -154,6 +164,7 @@ namespace NORBEDOR
             {
 
                 MessageBox.Show(ex.Message + " ct error 02");
+                mySqlConnection?.Close();
             }
             return valid;
 

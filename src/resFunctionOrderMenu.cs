@@ -32,7 +32,8 @@ namespace NORBEDOR
                 Panel panel_area_footer = new Panel();
 
                 // Replaces whatever the body panel showed, which is the area screen when opened
-                // from a table click.
+                // from a table click. The old screen is disposed.
+                for (int i = panel_Body.Controls.Count - 1; i >= 0; i--) panel_Body.Controls[i].Dispose();
                 panel_Body.Controls.Clear();
                 panel_container.Location = new Point (0,1);
                 panel_container.Size = new Size(2300, 1480);

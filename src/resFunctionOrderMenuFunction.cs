@@ -267,13 +267,12 @@ namespace NORBEDOR
             try
             {
                 // The loop walks backwards so that removing a row does not shift the indexes still
-                // to be visited. It starts at RowCount - 2, so the grid's last row is never
-                // checked.
-                for (int i = dataGridView.RowCount - 2; i >= 0; i--)
+                // to be visited. The new row, where the grid shows one, is skipped.
+                for (int i = dataGridView.RowCount - 1; i >= 0; i--)
                 {
                     // A null status cell throws here, and the catch ends the whole loop, so later
                     // rows stay.
-                    if (dataGridView.Rows[i].Cells[2].Value.ToString().Equals("Hold"))
+                    if (!dataGridView.Rows[i].IsNewRow && dataGridView.Rows[i].Cells[2].Value.ToString().Equals("Hold"))
                     {
                         dataGridView.Rows.RemoveAt(i);
                     }
@@ -345,11 +344,10 @@ namespace NORBEDOR
             btn.Size = new Size(width, height);
             btn.Click += (s, e) =>
             {
-                // Only the first word of the button text is used as the category. A name like "Hot
-                // Drinks" would query the category "Hot".
+                // The whole button text is the category, so "Hot Drinks" queries "Hot Drinks".
                 pieces_menuList = btn.Text.Split(' ');
 
-                addMenuListFunction(pieces_menuList[0], panel_center, dataGridView);
+                addMenuListFunction(btn.Text, panel_center, dataGridView);
             };
 
             panel_right.Controls.Add(btn);
@@ -376,7 +374,8 @@ namespace NORBEDOR
             int number_of_button_per_page = 16;
             int data_number = 0;
             // Clearing first removes the previous category's dishes, label and Prev/Next buttons
-            // before they are redrawn.
+            // before they are redrawn. All but the reused label are disposed.
+            for (int i = panel_center.Controls.Count - 1; i >= 0; i--) if (panel_center.Controls[i] != label_table) panel_center.Controls[i].Dispose();
             panel_center.Controls.Clear();//make sure does not show pre menu commend
             command.CommandText = "SELECT count(product_menu) as number_of_button FROM res_product WHERE product_menu=@menu ORDER BY id";
             command.Parameters.AddWithValue("@menu", menuText);
@@ -390,6 +389,7 @@ namespace NORBEDOR
             data.Close();
 
             //create product buttons
+            number_of_page = 0;
             command.CommandText = "SELECT * FROM res_product WHERE product_menu=@menu";
             data = command.ExecuteReader();
             while (data.Read())
@@ -467,8 +467,8 @@ namespace NORBEDOR
             btnPrev.Click += (s, e) =>
             {
                 page = label_table.Text.Split(' ');
-                // Convert.ToInt16 throws on a non-numeric word, and this handler has no catch.
-                int page_number = Convert.ToInt16(page[1]);
+                // The page number is the label's last word, after the category name.
+                int page_number = Convert.ToInt16(page[page.Length - 1]);
                 // Page 1 is the lower bound, so Prev does nothing there.
                 if (page_number != 1)
                 {
@@ -492,10 +492,10 @@ namespace NORBEDOR
             btnNext.Click += (s, e) =>
             {
                 page = label_table.Text.Split(' ');
-                int page_number = Convert.ToInt16(page[1]);
+                int page_number = Convert.ToInt16(page[page.Length - 1]);
                 // number_of_page is the field set by the last createMenuButton call, so it
-                // reflects the category currently shown.
-                if (page_number != number_of_page)
+                // reflects the category currently shown; it is 0 for an empty category.
+                if (page_number < number_of_page)
                 {
                     page_number++;
                     int width = 160;

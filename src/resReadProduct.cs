@@ -18,10 +18,11 @@ namespace NORBEDOR
 
             String id_str = btn.Name.ToString(); //get the id order number user might only num no letter
             String after_gst_pst_menu = "";
+            System.Data.SQLite.SQLiteConnection sqlconnection = null;
             try
             {
                 internet internet = new internet();
-                System.Data.SQLite.SQLiteConnection sqlconnection = internet.connectionLocal();
+                sqlconnection = internet.connectionLocal();
                 
                 System.Data.SQLite.SQLiteCommand sqlcommand = sqlconnection.CreateCommand();
                 sqlcommand.CommandText = "SELECT * FROM res_product WHERE id=@id";
@@ -67,9 +68,8 @@ namespace NORBEDOR
                 {
                     MessageBox.Show("Not Find Item");
                 }
-                // The grid scrolls to its last row, which throws when the grid is empty; the catch
-                // then reports it as an error.
-                dataGridView.FirstDisplayedScrollingRowIndex = dataGridView.RowCount - 1;
+                // The grid scrolls to its last row, unless it has no rows yet.
+                if (dataGridView.RowCount > 0) dataGridView.FirstDisplayedScrollingRowIndex = dataGridView.RowCount - 1;
                 dataGridView.DataSource = dataGridView0;
                 data.Close();
                 sqlconnection.Close();
@@ -77,6 +77,7 @@ namespace NORBEDOR
             catch (Exception e)
             {
                 MessageBox.Show(e.Message + " rrp Error 01");
+                sqlconnection?.Close();
             }
             return after_gst_pst_menu;
         }

@@ -70,6 +70,9 @@ namespace NORBEDOR.Tests
             Assert.Equal(5, Buttons("Table ").Length);
             Shop.Click(screen.panel_Body, "Prev");
             Assert.Equal("Table 1", Buttons("Table ").First());
+            Shop.Click(screen.panel_Body, "Main Hall");
+            Shop.Click(screen.panel_Body, "Next");
+            Assert.Equal(3, Buttons("Table ").Length);
             Assert.Empty(boxes.Errors);
         }
 
@@ -86,7 +89,9 @@ namespace NORBEDOR.Tests
         public void TableClickClaimsItAndDishesAreHeldAtTodaysPrice()
         {
             Shop.Click(screen.panel_Body, "Hall");
+            Button table = Shop.Find<Button>(screen.panel_Body, "Table 4");
             Shop.Click(screen.panel_Body, "Table 4");
+            Assert.True(table.IsDisposed);
             var claimed = Shop.ServerRows("SELECT location_id, table_id, status, device_identity FROM res_table");
             Assert.Single(claimed);
             Assert.Equal("2 4 1 " + new macAddress().GetMACAddress(), string.Join(" ", claimed[0].Values));
@@ -95,6 +100,10 @@ namespace NORBEDOR.Tests
             Shop.Click(screen.panel_Body, "Coffee");
             Shop.Click(screen.panel_Body, "Coffee");
             Assert.Equal(new[] { TodaysCoffee(), TodaysCoffee() }, OrderRows());
+            Button coffee = Shop.Find<Button>(screen.panel_Body, "Coffee");
+            Shop.Click(screen.panel_Body, "Hot Drinks");
+            Assert.True(coffee.IsDisposed);
+            Assert.NotNull(Shop.Find<Button>(screen.panel_Body, "Tea"));
             Assert.Empty(boxes.Errors);
         }
 
@@ -121,6 +130,30 @@ namespace NORBEDOR.Tests
             Assert.Contains("Cann't be removed", boxes.Seen);
             Shop.Click(screen.panel_Body, "Remove All");
             Assert.Equal(new[] { "Coffee Sent" }, OrderRows().Select(r => string.Join(" ", r.Split(' ').Take(2))).ToArray());
+            Shop.Click(screen.panel_Body, "Coffee");
+            Shop.Click(screen.panel_Body, "Remove All");
+            Assert.Equal(new[] { "Coffee Sent" }, OrderRows().Select(r => string.Join(" ", r.Split(' ').Take(2))).ToArray());
+        }
+
+        [Fact]
+        public void TwoTerminalsNeverHoldTheSameTableOrNumber()
+        {
+            Shop.Server("INSERT INTO res_table (location_id, table_id, quick_sale, status, device_identity, helper) VALUES ('1', '1', NULL, '1', 'other', ''), (NULL, NULL, 1, '1', 'other', '')");
+            using (var other = new MySql.Data.MySqlClient.MySqlConnection(Shop.Company))
+            {
+                other.Open();
+                var transaction = other.BeginTransaction();
+                new MySql.Data.MySqlClient.MySqlCommand("SELECT * FROM res_table FOR UPDATE", other).ExecuteNonQuery();
+                var claim = System.Threading.Tasks.Task.Run(() => new resFunctionAreaFunction().selectTable("2", "3", ""));
+                var quick = System.Threading.Tasks.Task.Run(() => new resFunctionAreaFunction().selectQuickSale(""));
+                System.Threading.Thread.Sleep(1000);
+                new MySql.Data.MySqlClient.MySqlCommand("INSERT INTO res_table (location_id, table_id, status, device_identity, helper) VALUES ('2', '3', '1', 'other', '')", other).ExecuteNonQuery();
+                new MySql.Data.MySqlClient.MySqlCommand("INSERT INTO res_table (quick_sale, status, device_identity, helper) VALUES (2, '1', 'other', '')", other).ExecuteNonQuery();
+                transaction.Commit();
+                claim.Wait();
+                Assert.Equal("3", quick.Result);
+            }
+            Assert.Single(Shop.ServerRows("SELECT * FROM res_table WHERE table_id = '3'"));
         }
 
         [Fact]
