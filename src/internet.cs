@@ -323,6 +323,8 @@ namespace NORBEDOR
                 database = checkResult_["database"].ToString();
                
             }
+            checkResult_.Close();
+            myLocalConnectiondb.Close();
 
             return database;
         }
@@ -1047,6 +1049,7 @@ namespace NORBEDOR
             MySqlCommand command_check = new MySqlCommand(mysettingConnection, connectionBasic);
             command_check.Parameters.AddWithValue("@device_identity", macAddress.GetMACAddress());
             command_check.ExecuteNonQuery();
+            connectionBasic.Close();
         }
 
         public void insertSyncStatus(string[] checkUpdate,string labe_time,string cashier)
@@ -1067,6 +1070,7 @@ namespace NORBEDOR
             command_check.Parameters.AddWithValue("@helper", helper[1]);
             command_check.Parameters.AddWithValue("@device_identity", macAddress.GetMACAddress());
             command_check.ExecuteNonQuery();
+            connectionBasic.Close();
         }
 
         public string checkSyncUpdate()
@@ -1099,6 +1103,7 @@ namespace NORBEDOR
                     auto_sync = checkResult_["auto_sync"].ToString();
                 }
                 checkResult_.Close();
+                connectionBasic.Close();
             }catch (Exception e)
             {
                 MessageBox.Show(e.Message + " Internet Error 21");
@@ -1142,6 +1147,7 @@ namespace NORBEDOR
                     last_sync_time = checkResult_["sale_info_sync_date"].ToString();
                 }
                 checkResult_.Close();
+                connectionBasic.Close();
             }catch (Exception e)
             {
                 MessageBox.Show(e.Message + " Internet Error 22");
@@ -1166,6 +1172,7 @@ namespace NORBEDOR
                     last_cashout_date = checkResult_["cash_out_date"].ToString();
                 }
                 checkResult_.Close();
+                connectionBasic.Close();
             }catch (Exception e)
             {
                 MessageBox.Show(e.Message + " Internet Error Cash Out");
@@ -1601,6 +1608,7 @@ namespace NORBEDOR
 
 
                 }
+                connectionBasic.Close();
             }catch (Exception e)
             {
                 MessageBox.Show(e.Message + " Internet Error 23");
@@ -1612,12 +1620,14 @@ namespace NORBEDOR
         {
             SQLiteCommand command_check = connectionLocal().CreateCommand();
             command_check.CommandText = "SELECT * FROM setting_tax WHERE id='1'";
-            SQLiteDataReader checkResult_ = command_check.ExecuteReader();
+            SQLiteDataReader checkResult_ = command_check.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
             while (checkResult_.Read())
             {
                 if (label_tax.Text == "0")
                 {
-                    return System.Convert.ToDouble(checkResult_["pst"].ToString());
+                    double value = System.Convert.ToDouble(checkResult_["pst"].ToString());
+                    checkResult_.Close();
+                    return value;
                 }
             }
             checkResult_.Close();
@@ -1629,10 +1639,12 @@ namespace NORBEDOR
             SQLiteConnection myLocalConnection = connectionLocal();
             SQLiteCommand command_check = myLocalConnection.CreateCommand();
             command_check.CommandText = "SELECT * FROM setting_tax WHERE id='1'";
-            SQLiteDataReader checkResult_ = command_check.ExecuteReader();
+            SQLiteDataReader checkResult_ = command_check.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
             while (checkResult_.Read())
             {
-                return System.Convert.ToDouble(checkResult_["gst"].ToString());
+                double value = System.Convert.ToDouble(checkResult_["gst"].ToString());
+                checkResult_.Close();
+                return value;
             }
             checkResult_.Close();
             myLocalConnection.Close();
@@ -1644,10 +1656,12 @@ namespace NORBEDOR
             SQLiteConnection myLocalConnection = connectionLocal();
             SQLiteCommand command_check = myLocalConnection.CreateCommand();
             command_check.CommandText = "SELECT * FROM setting_tax WHERE id='1'";
-            SQLiteDataReader checkResult_ = command_check.ExecuteReader();
+            SQLiteDataReader checkResult_ = command_check.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
             while (checkResult_.Read())
             {
-                return System.Convert.ToDouble(checkResult_["lct"].ToString());
+                double value = System.Convert.ToDouble(checkResult_["lct"].ToString());
+                checkResult_.Close();
+                return value;
             }
             checkResult_.Close();
             myLocalConnection.Close();
@@ -1658,10 +1672,12 @@ namespace NORBEDOR
         {
             SQLiteCommand command_check = connectionLocal().CreateCommand();
             command_check.CommandText = "SELECT * FROM setting_tax WHERE id='1'";
-            SQLiteDataReader checkResult_ = command_check.ExecuteReader();
+            SQLiteDataReader checkResult_ = command_check.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
             while (checkResult_.Read())
             {
-                return System.Convert.ToDouble(checkResult_["glct"].ToString());
+                double value = System.Convert.ToDouble(checkResult_["glct"].ToString());
+                checkResult_.Close();
+                return value;
             }
             checkResult_.Close();
             return 0;
@@ -1670,10 +1686,12 @@ namespace NORBEDOR
         {
             SQLiteCommand command_check = connectionLocal().CreateCommand();
             command_check.CommandText = "SELECT * FROM setting_tax WHERE id='1'";
-            SQLiteDataReader checkResult_ = command_check.ExecuteReader();
+            SQLiteDataReader checkResult_ = command_check.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
             while (checkResult_.Read())
             {
-                return System.Convert.ToDouble(checkResult_["hst"].ToString());
+                double value = System.Convert.ToDouble(checkResult_["hst"].ToString());
+                checkResult_.Close();
+                return value;
             }
             checkResult_.Close();
             return 0;
