@@ -197,6 +197,7 @@ namespace NORBEDOR
                 purchaseFlag = Convert.ToDouble(textBox_purchaseLotto.Text);
             }
             SQLiteConnection myconnectbasic = null;
+            SQLiteTransaction transaction = null;
             if (flagDGV > 0 || !textBox_redeemLotto.Text.Equals("") || !textBox_purchaseLotto.Text.Equals(""))
             {
                 try
@@ -206,7 +207,7 @@ namespace NORBEDOR
                     internet ibt = new internet();
 
                     myconnectbasic = ibt.connectionLocal();
-                    SQLiteTransaction transaction = myconnectbasic.BeginTransaction();
+                    transaction = myconnectbasic.BeginTransaction();
                     SQLiteCommand myreaderbasic = myconnectbasic.CreateCommand();
 
                     double cashFlag=0;
@@ -299,6 +300,7 @@ namespace NORBEDOR
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message + " functionMp error 01");
+                    transaction?.Dispose();
                     myconnectbasic?.Close();
                     return false;
                 }
