@@ -21,7 +21,7 @@ run "$@"
 # program shows message boxes from its background workers: now and then that corrupts the heap and
 # Mono aborts. Such a run, and only such a run, is made once more.
 if grep -aq 'Native Crash Reporting\|corrupted double-linked list' /tmp/norbedor-tests.log; then
-    echo "Mono crashed in native code (see above); running the tests once more"
+    echo "Mono hit a native heap fault (see above); running the tests once more"
     run "$@"
 fi
 set -e
