@@ -100,9 +100,9 @@ namespace NORBEDOR
                 {
                     label_totalNumber.Text = "0";
                 }
-                double total = Convert.ToDouble(label_totalNumber.Text.ToString());
-                double roundTotal = Convert.ToDouble(label_roundTotal.Text.ToString());
-                double change = Convert.ToDouble(textBox_change.Text.ToString());
+                double total = Convert.ToDouble(label_totalNumber.Text);
+                double roundTotal = Convert.ToDouble(label_roundTotal.Text);
+                double change = Convert.ToDouble(textBox_change.Text);
 
                 double cash_change = cashFlag - change;
                 double cash_cc = cashFlag + ccFlag;
@@ -126,7 +126,7 @@ namespace NORBEDOR
                         if (!insertDataDBOffline()) return;
                         panel_make_payment_transfer.Visible = true;
                         market market = new market();
-                        market.showOnScreen("  Total Due " + label_totalNumber.Text.ToString(), "  Change " + textBox_change.Text.ToString() +" Sav -"+label_savedNumber.Text.ToString());
+                        market.showOnScreen("  Total Due " + label_totalNumber.Text, "  Change " + textBox_change.Text +" Sav -"+label_savedNumber.Text);
                         label_payment_made.Text = "1";
                     }
                     else if (label_payment_made.Text == "0" && (cash_cc_change.ToString() == roundTotal.ToString() || cash_cc_change.ToString() == total.ToString()
@@ -136,7 +136,7 @@ namespace NORBEDOR
                         if (!insertDataDBOffline()) return;
                         panel_make_payment_transfer.Visible = true;
                         market market = new market();
-                        market.showOnScreen("  Total Due " + label_totalNumber.Text.ToString(), "  Change " + textBox_change.Text.ToString() + " Sav -" + label_savedNumber.Text.ToString());
+                        market.showOnScreen("  Total Due " + label_totalNumber.Text, "  Change " + textBox_change.Text + " Sav -" + label_savedNumber.Text);
                         label_payment_made.Text = "1";
                         // Both drawer-open routines are called, one after the other.
                         RawPrinterHelper raw = new RawPrinterHelper();
@@ -149,7 +149,7 @@ namespace NORBEDOR
                         if (!insertDataDBOffline()) return;
                         panel_make_payment_transfer.Visible = true;
                         market market = new market();
-                        market.showOnScreen("  Total Due " + label_totalNumber.Text.ToString(), "  Change " + textBox_change.Text.ToString() + " Sav -" + label_savedNumber.Text.ToString());
+                        market.showOnScreen("  Total Due " + label_totalNumber.Text, "  Change " + textBox_change.Text + " Sav -" + label_savedNumber.Text);
                         label_payment_made.Text = "1";
                     }
                     else

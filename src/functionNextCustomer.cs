@@ -68,7 +68,7 @@ namespace NORBEDOR
         {
             //*******************************//
             //Next Customer ##
-            string no_of_customer = groupBox_data.Text.ToString();
+            string no_of_customer = groupBox_data.Text;
 
             if (no_of_customer == "Customer1")
             {
@@ -298,7 +298,7 @@ namespace NORBEDOR
                             sqlite_cmd.Parameters.AddWithValue("@description", description);
                             sqlite_cmd.Parameters.AddWithValue("@price", price.ToString());
                             sqlite_cmd.Parameters.AddWithValue("@time", date);
-                            sqlite_cmd.Parameters.AddWithValue("@helper", label_cashier.Text.ToString());
+                            sqlite_cmd.Parameters.AddWithValue("@helper", label_cashier.Text);
                             sqlite_cmd.Parameters.AddWithValue("@customerNumber", customerNumber);
                             sqlite_cmd.ExecuteNonQuery();
                         }

@@ -134,14 +134,14 @@ namespace NORBEDOR {
 			string address = "";
 			string address2 = "";
 			string phone = "";
-			string cashierText = "Cashier: " + label_cashier.Text.ToString() + "\n";
-			string invoiceText = "----------------------------------------------" + "\n" + "Invoice: # " + invoice.ToString() + "\n" + "----------------------------------------------" + "\n";
+			string cashierText = "Cashier: " + label_cashier.Text + "\n";
+			string invoiceText = "----------------------------------------------" + "\n" + "Invoice: # " + invoice + "\n" + "----------------------------------------------" + "\n";
 			string cash = "";
 			string cc = "";
 			string cashChange = "";
 			string redeemLotto = "";
 			string purLotto = "";
-			string subtotal2 = "";
+			string subtotal = "";
 			string gst = "";
 			string pst = "";
 			string env = "";
@@ -199,7 +199,7 @@ namespace NORBEDOR {
 					cashChange = resultSaleInfo["cash_change"].ToString();
 					redeemLotto = resultSaleInfo["redeem_lotto"].ToString();
 					purLotto = resultSaleInfo["pur_lotto"].ToString();
-					subtotal2 = resultSaleInfo["subtotal"].ToString();
+					subtotal = resultSaleInfo["subtotal"].ToString();
 					gst = resultSaleInfo["gst"].ToString();
 					pst = resultSaleInfo["pst"].ToString();
 					env = resultSaleInfo["env"].ToString();
@@ -213,46 +213,46 @@ namespace NORBEDOR {
 				MessageBox.Show(error.Message + " printer error 05");
 			}
 			try {
-				shop = shop + "    Subtotal: $" + subtotal2.ToString() + "\n" +
-								 "     Gst:      $" + gst.ToString() + "\n" +
-								 "     Pst:      $" + pst.ToString() + "\n";
+				shop = shop + "    Subtotal: $" + subtotal + "\n" +
+								 "     Gst:      $" + gst + "\n" +
+								 "     Pst:      $" + pst + "\n";
 				// The Env and Dep lines appear together, and only when at least one of the two is
 				// non-zero.
 				if (Convert.ToDouble(env) != 00 || Convert.ToDouble(dep) != 00) {
-					shop = shop + "    Env: $" + env.ToString() + "\n" +
-								   "    Dep:      $" + dep.ToString() + "\n";
+					shop = shop + "    Env: $" + env + "\n" +
+								   "    Dep:      $" + dep + "\n";
 				}
-				shop = shop + "     Total:    $" + total.ToString() + "\n" +
+				shop = shop + "     Total:    $" + total + "\n" +
 							   "Date: " + label_time.Text + "\n";
 				// Cash and card both non-zero prints a split payment. Otherwise only the non-zero
 				// tender is shown. When both are zero, no payment or change line is printed.
 				if (Convert.ToDouble(cash) != 0 && Convert.ToDouble(cc) != 0) {
-					shop = shop + "    Cash: $" + cash.ToString() + "\n" +
-								   "    Credit Card: $" + cc.ToString() + "\n" +
+					shop = shop + "    Cash: $" + cash + "\n" +
+								   "    Credit Card: $" + cc + "\n" +
 								   "    Change: $" + cashChange + "\n";
 				}
 				else if(Convert.ToDouble(cash) != 0) {
-					shop = shop + "    Cash: $" + cash.ToString() + "\n" +
+					shop = shop + "    Cash: $" + cash + "\n" +
 								   "    Change: $" + cashChange + "\n";
 				}
 				else if (Convert.ToDouble(cc) != 0) {
-					shop = shop + "    Credit Card: $" + cc.ToString() + "\n" +
+					shop = shop + "    Credit Card: $" + cc + "\n" +
 								   "    Change: $" + cashChange + "\n";
 				}
 				if (Convert.ToDouble(redeemLotto) != 0 && Convert.ToDouble(purLotto) != 0) {
-					shop = shop + "    Redeem Lotto: " + redeemLotto.ToString() + "\n" +
-								   "    Purchased Lotto: " + purLotto.ToString() + "\n";
+					shop = shop + "    Redeem Lotto: " + redeemLotto + "\n" +
+								   "    Purchased Lotto: " + purLotto + "\n";
 				}
 				else if (Convert.ToDouble(redeemLotto) != 0) {
-					shop = shop + "    Redeem Lotto: " + redeemLotto.ToString() + "\n";
+					shop = shop + "    Redeem Lotto: " + redeemLotto + "\n";
 				}
 				else if (Convert.ToDouble(purLotto) != 0) {
 					// A purchase with no redemption is labelled "Lotto" rather than "Purchased
 					// Lotto".
-					shop = shop + "    Lotto: " + purLotto.ToString() + "\n";
+					shop = shop + "    Lotto: " + purLotto + "\n";
 				}
 				if (Convert.ToDouble(saved) != 0) {
-					shop = shop + "    Total Saving: " + saved.ToString() + "\n";
+					shop = shop + "    Total Saving: " + saved + "\n";
 				}
 			}
 			catch (Exception error) {
@@ -574,14 +574,14 @@ namespace NORBEDOR {
 			string address = "";
 			string address2 = "";
 			string phone = "";
-			string cashierText = "Cashier: " + label_cashier.Text.ToString() + "\n";
-			string invoiceText = "----------------------------------------------" + "\n" + "Invoice: # " + invoice.ToString() + "\n" + "----------------------------------------------" + "\n";
+			string cashierText = "Cashier: " + label_cashier.Text + "\n";
+			string invoiceText = "----------------------------------------------" + "\n" + "Invoice: # " + invoice + "\n" + "----------------------------------------------" + "\n";
 			string cash = "";
 			string cc = "";
 			string cashChange = "";
 			string redeemLotto = "";
 			string purLotto = "";
-			string subtotal2 = "";
+			string subtotal = "";
 			string gst = "";
 			string pst = "";
 			string env = "";
@@ -641,7 +641,7 @@ namespace NORBEDOR {
 					cashChange = resultSaleInfo["sale_info_cash_change"].ToString();
 					redeemLotto = resultSaleInfo["sale_info_redeem_lotto"].ToString();
 					purLotto = resultSaleInfo["sale_info_pur_lotto"].ToString();
-					subtotal2 = resultSaleInfo["sale_info_subtotal"].ToString();
+					subtotal = resultSaleInfo["sale_info_subtotal"].ToString();
 					gst = resultSaleInfo["sale_info_gst"].ToString();
 					pst = resultSaleInfo["sale_info_pst"].ToString();
 					env = resultSaleInfo["sale_info_env"].ToString();
@@ -655,40 +655,40 @@ namespace NORBEDOR {
 				MessageBox.Show(error.Message + " printer error 11");
 			}
 			try {
-				shop = shop + "    Subtotal: $" + subtotal2.ToString() + "\n" +
-								 "     Gst:      $" + gst.ToString() + "\n" +
-								 "     Pst:      $" + pst.ToString() + "\n";
+				shop = shop + "    Subtotal: $" + subtotal + "\n" +
+								 "     Gst:      $" + gst + "\n" +
+								 "     Pst:      $" + pst + "\n";
 				if (Convert.ToDouble(env) != 00 || Convert.ToDouble(dep) != 00) {
-					shop = shop + "    Env: $" + env.ToString() + "\n" +
-								   "    Dep:      $" + dep.ToString() + "\n";
+					shop = shop + "    Env: $" + env + "\n" +
+								   "    Dep:      $" + dep + "\n";
 				}
-				shop = shop + "     Total:    $" + total.ToString() + "\n" +
+				shop = shop + "     Total:    $" + total + "\n" +
 							   "Date: " + label_time.Text + "\n";
 				if (Convert.ToDouble(cash) != 0 && Convert.ToDouble(cc) != 0) {
-					shop = shop + "    Cash: $" + cash.ToString() + "\n" +
-								   "    Credit Card: $" + cc.ToString() + "\n" +
+					shop = shop + "    Cash: $" + cash + "\n" +
+								   "    Credit Card: $" + cc + "\n" +
 								   "    Change: $" + cashChange + "\n";
 				}
 				else if (Convert.ToDouble(cash) != 0) {
-					shop = shop + "    Cash: $" + cash.ToString() + "\n" +
+					shop = shop + "    Cash: $" + cash + "\n" +
 								   "    Change: $" + cashChange + "\n";
 				}
 				else if (Convert.ToDouble(cc) != 0) {
-					shop = shop + "    Credit Card: $" + cc.ToString() + "\n" +
+					shop = shop + "    Credit Card: $" + cc + "\n" +
 								   "    Change: $" + cashChange + "\n";
 				}
 				if (Convert.ToDouble(redeemLotto) != 0 && Convert.ToDouble(purLotto) != 0) {
-					shop = shop + "    Redeem Lotto: " + redeemLotto.ToString() + "\n" +
-								   "    Purchased Lotto: " + purLotto.ToString() + "\n";
+					shop = shop + "    Redeem Lotto: " + redeemLotto + "\n" +
+								   "    Purchased Lotto: " + purLotto + "\n";
 				}
 				else if (Convert.ToDouble(redeemLotto) != 0) {
-					shop = shop + "    Redeem Lotto: " + redeemLotto.ToString() + "\n";
+					shop = shop + "    Redeem Lotto: " + redeemLotto + "\n";
 				}
 				else if (Convert.ToDouble(purLotto) != 0) {
-					shop = shop + "    Lotto: " + purLotto.ToString() + "\n";
+					shop = shop + "    Lotto: " + purLotto + "\n";
 				}
 				if (Convert.ToDouble(saved) != 0) {
-					shop = shop + "    Total Saving: " + saved.ToString() + "\n";
+					shop = shop + "    Total Saving: " + saved + "\n";
 				}
 				connection.Close();
 			}

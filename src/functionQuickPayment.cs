@@ -110,7 +110,7 @@ namespace NORBEDOR
         {
             Button btn = new Button();
             btn.Text = buttonText;
-            btn.Font = new Font("Georgia", Convert.ToSingle(16));
+            btn.Font = new Font("Georgia", 16);
             btn.Left = (width * height_temp) + 40;
             btn.Top = height + 50;
             btn.Height = height_temp;

@@ -213,7 +213,7 @@ namespace NORBEDOR
             market market = new market();
 
             market.finalCalculation();
-            market.showOnScreen(result, "Total: " + label_totalNumber.Text.ToString());
+            market.showOnScreen(result, "Total: " + label_totalNumber.Text);
         }
     }
 }

@@ -155,7 +155,7 @@ namespace NORBEDOR
         {
             Label label = new Label();
             label.Text = "RENMERIO Software & System (Pos)             5550100123";
-            label.Font = new Font("Arial", Convert.ToSingle(10), FontStyle.Bold);
+            label.Font = new Font("Arial", 10, FontStyle.Bold);
             label.Left = 100;
             label.Top = 0;
             label.Height = 40;
@@ -164,7 +164,7 @@ namespace NORBEDOR
             this.panel_default.Controls.Add(label);
             Button btn = new Button();
             btn.Text = buttonText;
-            btn.Font = new Font("Georgia", Convert.ToSingle(13));
+            btn.Font = new Font("Georgia", 13);
             btn.Left = (width * 120) + 10;
             btn.Top = height + 40;
             btn.Height = height_temp - 10;
@@ -300,7 +300,7 @@ namespace NORBEDOR
                 case "Show":
                     market mk = new market();
                     // Sends the current total and change text to the customer display.
-                    mk.showOnScreen("  Total Due " + this.label_totalNumber.Text.ToString(), "   Change " + this.textBox_change.Text.ToString());
+                    mk.showOnScreen("  Total Due " + this.label_totalNumber.Text, "   Change " + this.textBox_change.Text);
                     break;
                 case "Quit":
                     Application.Exit();

@@ -34,11 +34,11 @@ namespace NORBEDOR
 
 					if (textBox.Text.Equals(""))
 					{
-						textBox.Text = character.ToString();
+						textBox.Text = character;
 					}
 					else
 					{
-						textBox.Text = textBox.Text + character.ToString();
+						textBox.Text = textBox.Text + character;
 					}
 				}
 			} catch (Exception error)
@@ -636,7 +636,7 @@ namespace NORBEDOR
 									// Totals are recalculated before the display line is built, so
 									// the labels it reads show the current sum.
 									market.finalCalculation();
-									market.showOnScreen(string_market_temp, "Total " + this.label_totalNumber.Text.ToString() + " Sav -" + this.label_savedNumber.Text.ToString());
+									market.showOnScreen(string_market_temp, "Total " + this.label_totalNumber.Text + " Sav -" + this.label_savedNumber.Text);
 
 								}
 
@@ -727,7 +727,7 @@ namespace NORBEDOR
 
 					market market = new market();
 					market.finalCalculation();
-					market.showOnScreen(string_market_Temp, "Total " + this.label_totalNumber.Text.ToString() + " Sav -" + this.label_savedNumber.Text.ToString());
+					market.showOnScreen(string_market_Temp, "Total " + this.label_totalNumber.Text + " Sav -" + this.label_savedNumber.Text);
 
 				}
 			} catch (Exception error)

@@ -8,7 +8,6 @@ using MySql.Data.MySqlClient;
 
 using System.Data;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
 
 namespace NORBEDOR
 {
@@ -185,7 +184,7 @@ namespace NORBEDOR
                     {
                         SQLiteConnection.CreateFile("MyDatabase.sqlite");
                         SQLiteConnection myLocalConnection = connectionLocal();
-                        SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                        SQLiteCommand command = myLocalConnection.CreateCommand();
 
                         // create user table
                         command.CommandText = "CREATE TABLE user (id integer primary key NOT NULL, firstname, lastname, password, level, company_type, database, expire_date, active, active_code, deviceIdentity, auto_sync_time)";
@@ -412,7 +411,7 @@ namespace NORBEDOR
             {
                 MySqlConnection connectionBasic = this.connectionBasic();
                 SQLiteConnection myLocalConnection = connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 string mystaffConnection = "SELECT * FROM staff WHERE staff_active=1";
                 MySqlCommand command_check = new MySqlCommand(mystaffConnection, connectionBasic);
                 command_check.CommandType = System.Data.CommandType.Text;
@@ -454,7 +453,7 @@ namespace NORBEDOR
             {
                 MySqlConnection connectionBasic = this.connectionBasic();
                 SQLiteConnection myLocalConnection = connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 string mystaffConnection = "SELECT * FROM setting_sync WHERE id=1";
                 MySqlCommand command_check = new MySqlCommand(mystaffConnection, connectionBasic);
                 command_check.CommandType = System.Data.CommandType.Text;
@@ -509,7 +508,7 @@ namespace NORBEDOR
             try
             {
                 SQLiteConnection myLocalConnection = this.connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 command.CommandText = "DELETE FROM user WHERE id>0";
                 command.ExecuteNonQuery();
                 myLocalConnection.Close();
@@ -528,7 +527,7 @@ namespace NORBEDOR
             {
                 MySqlConnection connectionBasic = this.connectionBasic();
                 SQLiteConnection myLocalConnection = connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 string mysettingConnection = "SELECT * FROM setting WHERE setting_active=1";
                 MySqlCommand command_check = new MySqlCommand(mysettingConnection, connectionBasic);
                 command_check.CommandType = System.Data.CommandType.Text;
@@ -569,7 +568,7 @@ namespace NORBEDOR
             try
             {
                 SQLiteConnection myLocalConnection = this.connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 command.CommandText = "DELETE FROM setting WHERE id>0";
                 command.ExecuteNonQuery();
                 myLocalConnection.Close();
@@ -588,7 +587,7 @@ namespace NORBEDOR
             {
                 MySqlConnection connectionBasic = this.connectionBasic();
                 SQLiteConnection myLocalConnection = connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 string mysettingConnection = "SELECT * FROM setting_discount";
                 MySqlCommand command_check = new MySqlCommand(mysettingConnection, connectionBasic);
                 command_check.CommandType = System.Data.CommandType.Text;
@@ -629,7 +628,7 @@ namespace NORBEDOR
             try
             {
                 SQLiteConnection myLocalConnection = this.connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 command.CommandText = "DELETE FROM setting_discount WHERE id>0";
                 command.ExecuteNonQuery();
                 myLocalConnection.Close();
@@ -647,7 +646,7 @@ namespace NORBEDOR
             {
                 MySqlConnection connectionBasic = this.connectionBasic();
                 SQLiteConnection myLocalConnection = connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 string mysettingConnection = "SELECT * FROM setting_printer";
                 MySqlCommand command_check = new MySqlCommand(mysettingConnection, connectionBasic);
                 command_check.CommandType = System.Data.CommandType.Text;
@@ -692,7 +691,7 @@ namespace NORBEDOR
             try
             {
                 SQLiteConnection myLocalConnection = this.connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 command.CommandText = "DELETE FROM setting_printer WHERE id>0";
                 command.ExecuteNonQuery();
                 myLocalConnection.Close();
@@ -712,7 +711,7 @@ namespace NORBEDOR
             {
                 MySqlConnection connectionBasic = this.connectionBasic();
                 SQLiteConnection myLocalConnection = connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 string mysettingConnection = "SELECT * FROM product WHERE product_active=1";
                 MySqlCommand command_check = new MySqlCommand(mysettingConnection, connectionBasic);
                 command_check.CommandType = System.Data.CommandType.Text;
@@ -784,7 +783,7 @@ namespace NORBEDOR
             try
             {
                 SQLiteConnection myLocalConnection = this.connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 command.CommandText = "DELETE FROM product WHERE id>0";
                 command.ExecuteNonQuery();
                 myLocalConnection.Close();
@@ -802,7 +801,7 @@ namespace NORBEDOR
             {
                 MySqlConnection connectionBasic = this.connectionBasic();
                 SQLiteConnection myLocalConnection = connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 string mysettingConnection = "SELECT * FROM res_location WHERE location_active=1";
                 MySqlCommand command_check = new MySqlCommand(mysettingConnection, connectionBasic);
                 command_check.CommandType = System.Data.CommandType.Text;
@@ -837,7 +836,7 @@ namespace NORBEDOR
             try
             {
                 SQLiteConnection myLocalConnection = this.connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 command.CommandText = "DELETE FROM location WHERE id>0";
                 command.ExecuteNonQuery();
                 myLocalConnection.Close();
@@ -855,7 +854,7 @@ namespace NORBEDOR
             {
                 MySqlConnection connectionBasic = this.connectionBasic();
                 SQLiteConnection myLocalConnection = connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 string mysettingConnection = "SELECT * FROM res_menu WHERE res_menu_active=1";
                 MySqlCommand command_check = new MySqlCommand(mysettingConnection, connectionBasic);
                 command_check.CommandType = System.Data.CommandType.Text;
@@ -890,7 +889,7 @@ namespace NORBEDOR
             try
             {
                 SQLiteConnection myLocalConnection = this.connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 command.CommandText = "DELETE FROM menu WHERE id>0";
                 command.ExecuteNonQuery();
                 myLocalConnection.Close();
@@ -908,7 +907,7 @@ namespace NORBEDOR
             {
                 MySqlConnection connectionBasic = this.connectionBasic();
                 SQLiteConnection myLocalConnection = connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 string mysettingConnection = "SELECT * FROM res_product WHERE product_active=1";
                 MySqlCommand command_check = new MySqlCommand(mysettingConnection, connectionBasic);
                 command_check.CommandType = System.Data.CommandType.Text;
@@ -974,7 +973,7 @@ namespace NORBEDOR
             try
             {
                 SQLiteConnection myLocalConnection = this.connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 command.CommandText = "DELETE FROM res_product WHERE id>0";
                 command.ExecuteNonQuery();
                 myLocalConnection.Close();
@@ -992,7 +991,7 @@ namespace NORBEDOR
             {
                 MySqlConnection connectionBasic = this.connectionBasic();
                 SQLiteConnection myLocalConnection = connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 string mysettingConnection = "SELECT * FROM setting_tax";
                 MySqlCommand command_check = new MySqlCommand(mysettingConnection, connectionBasic);
                 command_check.CommandType = System.Data.CommandType.Text;
@@ -1032,7 +1031,7 @@ namespace NORBEDOR
             try
             {
                 SQLiteConnection myLocalConnection = this.connectionLocal();
-                SQLiteCommand command = (SQLiteCommand)myLocalConnection.CreateCommand();
+                SQLiteCommand command = myLocalConnection.CreateCommand();
                 command.CommandText = "DELETE FROM setting_tax WHERE id>0";
                 command.ExecuteNonQuery();
                 myLocalConnection.Close();

@@ -16,7 +16,7 @@ namespace NORBEDOR
             resFunctionOrderMenuFunction resFunctionOrderMenuFunction = new resFunctionOrderMenuFunction();
             int rowCounts = dataGridView.Rows.Count;
 
-            String id_str = btn.Name.ToString(); //get the id order number user might only num no letter
+            String id_str = btn.Name; //get the id order number user might only num no letter
             String after_gst_pst_menu = "";
             System.Data.SQLite.SQLiteConnection sqlconnection = null;
             try
