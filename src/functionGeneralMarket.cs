@@ -21,8 +21,6 @@ namespace NORBEDOR
         /// </summary>
         public String readProductMarket(String barcode, TextBox textBox_sale_return, int sale_button,int return_button, System.Data.DataTable dataGridView0, DataGridView dataGridView1, Label label_wholesale)
         {
-            // Kept for symmetry with the payment code, but nothing in this method reads it.
-            int flagDGV = dataGridView1.Rows.Count;
             String showOnScreen = "";
             SQLiteConnection myconnectbasic = null;
             try

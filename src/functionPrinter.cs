@@ -57,7 +57,6 @@ namespace NORBEDOR {
 					printDoc pr = new printDoc();
 					pr.PrinterFont = new Font("Monospaced", 11);
 					pr.TextToPrint = content;
-					PrinterSettings setting = new PrinterSettings();
 					String receiptPrinter = "";
 					String sql = "SELECT * FROM setting_printer";
 					command.CommandText = sql;
@@ -99,7 +98,6 @@ namespace NORBEDOR {
 				printDoc pr = new printDoc();
 				pr.PrinterFont = new Font("Monospaced", 11);
 				pr.TextToPrint = "";
-				PrinterSettings setting = new PrinterSettings();
 				String receiptPrinter = "";
 				String sql = "SELECT * FROM setting_printer";
 				command.CommandText = sql;
@@ -534,7 +532,6 @@ namespace NORBEDOR {
 					printDoc pr = new printDoc();
 					pr.PrinterFont = new Font("Monospaced", 11);
 					pr.TextToPrint = content;
-					PrinterSettings setting = new PrinterSettings();
 					String receiptPrinter = "";
 					String sql = "SELECT * FROM setting_printer";
 					MySqlCommand command = new MySqlCommand(sql, connection);
@@ -733,7 +730,6 @@ namespace NORBEDOR {
 				printDoc pr = new printDoc();
 				pr.PrinterFont = new Font("Monospaced", 11);
 				pr.TextToPrint = shop;
-				PrinterSettings setting = new PrinterSettings();
 				string receiptPrinter = "";
 				string sql = "SELECT * FROM setting_printer";
 				// The same command is reused for the printer lookup, after the header reader has

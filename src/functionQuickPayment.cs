@@ -20,7 +20,6 @@ namespace NORBEDOR
         /// </summary>
         GroupBox groupBox_default;
         TextBox textBox_cash;
-        string[] pieces;
 
         // get the arguments variable from the main page.
         public void setQuickPaymentVariable(Panel panel_Default, GroupBox groupBox_Default, TextBox textBox_Cash)
@@ -117,7 +116,6 @@ namespace NORBEDOR
             btn.Width = 105;
             btn.Click += (s, e) => 
             {
-                pieces = btn.Text.Split(' ');
                 addQuickPayment(btn.Text);
 
 

@@ -25,7 +25,7 @@ namespace NORBEDOR
         private Panel panel_Body;
 
         //createTableButton
-        string[] pieces_location, pieces_table;
+        string[] pieces_table;
         /// <summary>
         /// One label is reused across page redraws. Its text "&lt;location&gt; &lt;page&gt;" is
         /// also the only record of the current page, which Prev and Next read back by splitting on
@@ -147,7 +147,6 @@ namespace NORBEDOR
             btn.Click += (s, e) =>
             {
                 // The whole name is passed on, so "Main Hall" is looked up as "Main Hall".
-                pieces_location = btn.Text.Split(' ');
                 addLocationFunction(btn.Text,  panel_area_table);
 
             };

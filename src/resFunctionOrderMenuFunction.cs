@@ -25,8 +25,6 @@ namespace NORBEDOR
         /// </summary>
         private Label label_table = new Label();
         private resReadProduct resReadProduct = new resReadProduct();
-        private string[] pieces_menuList;
-        string[] pieces_menu;
         int number_of_page;
         string[] page;
 
@@ -209,7 +207,6 @@ namespace NORBEDOR
         //set datagridview properties
         public void setDataGridViewWidth(DataGridView dataGridView)
         {
-            int rowCounts = dataGridView.ColumnCount;
             dataGridView.DefaultCellStyle.Font = new Font("Arial", 9);
             // This assumes at least six columns exist, so it must run after the DataSource from
             // intiDataGridView has bound.
@@ -345,8 +342,6 @@ namespace NORBEDOR
             btn.Click += (s, e) =>
             {
                 // The whole button text is the category, so "Hot Drinks" queries "Hot Drinks".
-                pieces_menuList = btn.Text.Split(' ');
-
                 addMenuListFunction(btn.Text, panel_center, dataGridView);
             };
 
@@ -420,8 +415,6 @@ namespace NORBEDOR
                     btn.Size = new Size(width, height);
                     btn.Click += (s, e) =>
                     {
-                        pieces_menu = btn.Text.Split(' ');
-
                         addMenuFunction(btn, dataGridView);
                     };
                     panel_center.Controls.Add(btn);

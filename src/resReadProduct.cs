@@ -12,10 +12,6 @@ namespace NORBEDOR
         /// </summary>
         public string readProductRes(Button btn, string status, DataTable dataGridView0, DataGridView dataGridView)
         {
-            // This instance and rowCounts are not used afterwards.
-            resFunctionOrderMenuFunction resFunctionOrderMenuFunction = new resFunctionOrderMenuFunction();
-            int rowCounts = dataGridView.Rows.Count;
-
             String id_str = btn.Name; //get the id order number user might only num no letter
             String after_gst_pst_menu = "";
             System.Data.SQLite.SQLiteConnection sqlconnection = null;
