@@ -89,10 +89,8 @@ namespace NORBEDOR
 
                     }
 
-                    // The row top goes into createButton's height parameter, and 105 goes into its
-                    // height_temp parameter. So inside createButton, height_temp is the button
-                    // size and the column step. Example: i = 5 ("$30") gets Left 2*105+40 = 250
-                    // and Top 105+50 = 155.
+                    // 105 is the button size and the column step. Example: i = 5 ("$30") gets
+                    // Left 2*105+40 = 250 and Top 105+50 = 155.
                     createButton(buttonText, width, height_temp, height_constant);
                     width++;
 
@@ -105,14 +103,14 @@ namespace NORBEDOR
         }
 
         // Create the Quick Payment Button on the form.
-        private void createButton(string buttonText, int width, int height, int height_temp)
+        private void createButton(string buttonText, int column, int top, int size)
         {
             Button btn = new Button();
             btn.Text = buttonText;
             btn.Font = new Font("Georgia", 16);
-            btn.Left = (width * height_temp) + 40;
-            btn.Top = height + 50;
-            btn.Height = height_temp;
+            btn.Left = (column * size) + 40;
+            btn.Top = top + 50;
+            btn.Height = size;
             btn.Width = 105;
             btn.Click += (s, e) => 
             {

@@ -115,15 +115,15 @@ namespace NORBEDOR
             }
         }
 
-        void createButton(string buttonText, int width, int height, int height_temp)
+        void createButton(string buttonText, int column, int top, int rowHeight)
         {
             Button btn = new Button();
 
             btn.Text = buttonText;
             btn.Font = new Font("Georgia", 11);
-            btn.Left = width * 95 + 10;
-            btn.Top = height + 5;
-            btn.Height = height_temp;
+            btn.Left = column * 95 + 10;
+            btn.Top = top + 5;
+            btn.Height = rowHeight;
             btn.Width = 95;
             btn.Click += (s, e) =>
             {

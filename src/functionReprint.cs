@@ -279,12 +279,12 @@ namespace NORBEDOR
         }
 
         // Create the Reprint Button on the form.
-        private void createButtonReprint(string buttonText, int width, int height, string temp)
+        private void createButtonReprint(string buttonText, int column, int top, string temp)
         {
             Button btn = new Button();
             btn.Text = buttonText;
-            btn.Left = 1 + (width * 350);
-            btn.Top = height;
+            btn.Left = 1 + (column * 350);
+            btn.Top = top;
             btn.Height = 100;
             btn.Width = 380;
             btn.Click += (s, e) =>

@@ -135,9 +135,7 @@ namespace NORBEDOR
 
                     }
 
-                    // As in the quick-payment grid, the row top lands in createButton's height and
-                    // 115 lands in height_temp. Each button is 105 high, and Top is the row top
-                    // plus 40.
+                    // Each button is 115 - 10 = 105 high, and Top is the row top plus 40.
                     createButton(buttonText, width, height_temp, height_constant);
                     width++;
                 }
@@ -151,7 +149,7 @@ namespace NORBEDOR
         }
 
         // Create the Setting button on the panel.
-        private void createButton(string buttonText, int width, int height, int height_temp)
+        private void createButton(string buttonText, int column, int top, int rowHeight)
         {
             Label label = new Label();
             label.Text = "RENMERIO Software & System (Pos)             5550100123";
@@ -165,9 +163,9 @@ namespace NORBEDOR
             Button btn = new Button();
             btn.Text = buttonText;
             btn.Font = new Font("Georgia", 13);
-            btn.Left = (width * 120) + 10;
-            btn.Top = height + 40;
-            btn.Height = height_temp - 10;
+            btn.Left = (column * 120) + 10;
+            btn.Top = top + 40;
+            btn.Height = rowHeight - 10;
             btn.Width = 120;
             string[] pieces = buttonText.Split(' ');
             // Below staff level "9", the Return To Company button gets empty text. Its first word

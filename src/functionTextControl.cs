@@ -296,7 +296,7 @@ namespace NORBEDOR
 			{
 				this.groupBox_default.Text = "Keypad";
 
-				int width = 0, number_temp = 0, house = 0;
+				int width = 0, row = 0, top = 0;
 				int height_temp = 95; // this value is width and height for edit calculator 
 				string name = "";
 
@@ -338,11 +338,11 @@ namespace NORBEDOR
 					// the second row sits at top 95 + 5.
 					if (number % 4 == 0) // this block create new row
 					{
-						house = height_temp * number_temp;
+						top = height_temp * row;
 						width = 0;
-						number_temp += 1;
+						row += 1;
 					}
-					this.createButton(name, width, house, height_temp);
+					this.createButton(name, width, top, height_temp);
 					width += 1;
 				}
 			} catch (Exception error)
@@ -353,17 +353,17 @@ namespace NORBEDOR
 
 		//this method creat and show button
 
-		private void createButton(string buttonText, int width, int height, int height_temp)
+		private void createButton(string buttonText, int column, int top, int size)
 		{
 			Button btn = new Button();
 			btn.Text = buttonText;
 			btn.Font = new Font("Georgia", 16);
-			// Buttons are square, height_temp wide, with a 10 pixel left margin, so column 2
+			// Buttons are square, size wide, with a 10 pixel left margin, so column 2
 			// starts at 2 * 95 + 10 = 200.
-			btn.Left = (width * height_temp) + 10;
-			btn.Top = height + 5;
-			btn.Height = height_temp;
-			btn.Width = height_temp;
+			btn.Left = (column * size) + 10;
+			btn.Top = top + 5;
+			btn.Height = size;
+			btn.Width = size;
 
 			btn.Click += (s, e) => // (s, e) => use for lambda expression (short cut).
 			{
