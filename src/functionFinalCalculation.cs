@@ -28,7 +28,7 @@ namespace NORBEDOR
 
         private static ArrayList amount = new ArrayList();
 
-        private static ArrayList discountTemp = new ArrayList();
+        private static ArrayList discountValue = new ArrayList();
         private static ArrayList type = new ArrayList();
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace NORBEDOR
                         
                         // Only rows with no matching rule, and that are not kit barcodes, are
                         // priced at the grid's own unit price.
-                        if (disIndex == id.Count + 1 && cheNot(dataGridView1.Rows[a].Cells[1].Value.ToString()))
+                        if (disIndex == id.Count + 1 && isNotKitOrTaste(dataGridView1.Rows[a].Cells[1].Value.ToString()))
                         {                           
                             subTotalSum = subTotalSum + Convert.ToDouble(dataGridView1.Rows[a].Cells[3].Value.ToString()) * Convert.ToDouble(dataGridView1.Rows[a].Cells[4].Value.ToString());
 
@@ -235,7 +235,7 @@ namespace NORBEDOR
             // before the error.
             try
             {
-                double holder = 0;
+                double fullGroups = 0;
 
                 for (int b = 0; b < id.Count; b++)
                 {
@@ -245,11 +245,11 @@ namespace NORBEDOR
                         // priced by the group branch below.
                         if ((Convert.ToDouble(discountAmount[b]) == 1 || Convert.ToDouble(discountAmount[b]) == -1) && Convert.ToInt16(type[b]) != 1)
                         {
-                            // With a group size of ±1, discountTemp comes off the unit price. Tax is
+                            // With a group size of ±1, discountValue comes off the unit price. Tax is
                             // charged on the reduced unit price.
                             if (Convert.ToInt16(amount[b]) == 1 || Convert.ToInt16(amount[b]) == -1)
                             {
-                                subTotalSum = subTotalSum + Convert.ToDouble(discountAmount[b]) * (Convert.ToDouble(salePrice[b]) - Convert.ToDouble(discountTemp[b]));
+                                subTotalSum = subTotalSum + Convert.ToDouble(discountAmount[b]) * (Convert.ToDouble(salePrice[b]) - Convert.ToDouble(discountValue[b]));
 
                                 if (Convert.ToDouble(envDiscount[b]) != 0)
                                 {
@@ -263,15 +263,15 @@ namespace NORBEDOR
 
                                 if (gstCheckDiscount[b].Equals("1"))
                                 {
-                                    gstSum = gstSum + Convert.ToDouble(gstDiscount[b]) * Convert.ToDouble(discountAmount[b]) * (Convert.ToDouble(salePrice[b]) - Convert.ToDouble(discountTemp[b]));
+                                    gstSum = gstSum + Convert.ToDouble(gstDiscount[b]) * Convert.ToDouble(discountAmount[b]) * (Convert.ToDouble(salePrice[b]) - Convert.ToDouble(discountValue[b]));
                                 }
 
                                 if (pstCheckDiscount[b].Equals("1"))
                                 {
-                                    pstSum = pstSum + Convert.ToDouble(pstDiscount[b]) * Convert.ToDouble(discountAmount[b]) * (Convert.ToDouble(salePrice[b]) - Convert.ToDouble(discountTemp[b]));
+                                    pstSum = pstSum + Convert.ToDouble(pstDiscount[b]) * Convert.ToDouble(discountAmount[b]) * (Convert.ToDouble(salePrice[b]) - Convert.ToDouble(discountValue[b]));
                                 }
 
-                                saved = saved + calculateSaved(Convert.ToDouble(discountAmount[b]), Convert.ToDouble(salePrice[b]), Convert.ToDouble(discountTemp[b]), Convert.ToInt16(amount[b]), Convert.ToInt16(type[b]));
+                                saved = saved + calculateSaved(Convert.ToDouble(discountAmount[b]), Convert.ToDouble(salePrice[b]), Convert.ToDouble(discountValue[b]), Convert.ToInt16(amount[b]), Convert.ToInt16(type[b]));
                             }
                             else
                             {
@@ -301,18 +301,18 @@ namespace NORBEDOR
                         else
                         {
                             // Type 1 is a group price. Each full group of amount items costs
-                            // discountTemp, and the remainder pays sale price. For example, 7
-                            // items, amount 3, discountTemp 5.00 and sale 2.00 gives 2 groups of
+                            // discountValue, and the remainder pays sale price. For example, 7
+                            // items, amount 3, discountValue 5.00 and sale 2.00 gives 2 groups of
                             // 5.00 plus 1 item at 2.00, which is 12.00.
                             if (Convert.ToInt16(type[b]) == 1)
                             {
                                 // amount must be nonzero. Truncate keeps partial groups at full
                                 // price, for returns too.
-                                holder = Math.Truncate(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
+                                fullGroups = Math.Truncate(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
 
-                                subTotalSum = subTotalSum + holder * Convert.ToDouble(discountTemp[b]);
+                                subTotalSum = subTotalSum + fullGroups * Convert.ToDouble(discountValue[b]);
 
-                                subTotalSum = subTotalSum + (Convert.ToDouble(discountAmount[b]) - holder * Convert.ToDouble(amount[b])) * Convert.ToDouble(salePrice[b]);
+                                subTotalSum = subTotalSum + (Convert.ToDouble(discountAmount[b]) - fullGroups * Convert.ToDouble(amount[b])) * Convert.ToDouble(salePrice[b]);
 
                                 // Deposit and environmental fees are charged on every item,
                                 // discounted or not.
@@ -329,23 +329,23 @@ namespace NORBEDOR
 
                                 if (gstCheckDiscount[b].Equals("1"))
                                 {
-                                    gstSum = gstSum + Convert.ToDouble(gstDiscount[b]) * holder * Convert.ToDouble(discountTemp[b]);
+                                    gstSum = gstSum + Convert.ToDouble(gstDiscount[b]) * fullGroups * Convert.ToDouble(discountValue[b]);
 
-                                    gstSum = gstSum + Convert.ToDouble(gstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) - holder * Convert.ToDouble(amount[b])) * Convert.ToDouble(salePrice[b]);
+                                    gstSum = gstSum + Convert.ToDouble(gstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) - fullGroups * Convert.ToDouble(amount[b])) * Convert.ToDouble(salePrice[b]);
                                 }
 
                                 if (pstCheckDiscount[b].Equals("1"))
                                 {
-                                    pstSum = pstSum + Convert.ToDouble(pstDiscount[b]) * holder * Convert.ToDouble(discountTemp[b]);
+                                    pstSum = pstSum + Convert.ToDouble(pstDiscount[b]) * fullGroups * Convert.ToDouble(discountValue[b]);
 
-                                    pstSum = pstSum + Convert.ToDouble(pstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) - holder * Convert.ToDouble(amount[b])) * Convert.ToDouble(salePrice[b]);
+                                    pstSum = pstSum + Convert.ToDouble(pstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) - fullGroups * Convert.ToDouble(amount[b])) * Convert.ToDouble(salePrice[b]);
                                 }
                             }
                             else if (Convert.ToInt16(type[b]) == 2)
                             {
-                                holder = Math.Truncate(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
+                                fullGroups = Math.Truncate(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
 
-                                subTotalSum = subTotalSum + Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - holder * Convert.ToDouble(discountTemp[b]);
+                                subTotalSum = subTotalSum + Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - fullGroups * Convert.ToDouble(discountValue[b]);
 
                                 if (Convert.ToDouble(envDiscount[b]) != 0)
                                 {
@@ -359,19 +359,19 @@ namespace NORBEDOR
 
                                 if (gstCheckDiscount[b].Equals("1"))
                                 {
-                                    gstSum = gstSum + Convert.ToDouble(gstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - holder * Convert.ToDouble(discountTemp[b]));
+                                    gstSum = gstSum + Convert.ToDouble(gstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - fullGroups * Convert.ToDouble(discountValue[b]));
                                 }
 
                                 if (pstCheckDiscount[b].Equals("1"))
                                 {
-                                    pstSum = pstSum + Convert.ToDouble(pstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - holder * Convert.ToDouble(discountTemp[b]));
+                                    pstSum = pstSum + Convert.ToDouble(pstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - fullGroups * Convert.ToDouble(discountValue[b]));
                                 }
                             }
                             else if (Convert.ToInt16(type[b]) == 3)
                             {
-                                holder = Math.Truncate(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
+                                fullGroups = Math.Truncate(Convert.ToDouble(discountAmount[b]) / Convert.ToDouble(amount[b]));
 
-                                subTotalSum = subTotalSum + Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - holder * Convert.ToDouble(discountTemp[b]);
+                                subTotalSum = subTotalSum + Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - fullGroups * Convert.ToDouble(discountValue[b]);
 
                                 if (Convert.ToDouble(envDiscount[b]) != 0)
                                 {
@@ -385,18 +385,18 @@ namespace NORBEDOR
 
                                 if (gstCheckDiscount[b].Equals("1"))
                                 {
-                                    gstSum = gstSum + Convert.ToDouble(gstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - holder * Convert.ToDouble(discountTemp[b]));
+                                    gstSum = gstSum + Convert.ToDouble(gstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - fullGroups * Convert.ToDouble(discountValue[b]));
                                 }
 
                                 if (pstCheckDiscount[b].Equals("1"))
                                 {
-                                    pstSum = pstSum + Convert.ToDouble(pstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - holder * Convert.ToDouble(discountTemp[b]));
+                                    pstSum = pstSum + Convert.ToDouble(pstDiscount[b]) * (Convert.ToDouble(discountAmount[b]) * Convert.ToDouble(salePrice[b]) - fullGroups * Convert.ToDouble(discountValue[b]));
                                 }
                             }
 
                             // calculateSaved only reports savings for types 1 and 2. Type 3
                             // discounts lower the subtotal but add nothing to saved.
-                            saved = saved + calculateSaved(Convert.ToDouble(discountAmount[b]), Convert.ToDouble(salePrice[b]), Convert.ToDouble(discountTemp[b]), Convert.ToInt16(amount[b]), Convert.ToInt16(type[b]));
+                            saved = saved + calculateSaved(Convert.ToDouble(discountAmount[b]), Convert.ToDouble(salePrice[b]), Convert.ToDouble(discountValue[b]), Convert.ToInt16(amount[b]), Convert.ToInt16(type[b]));
                         }                        
                     }
                 }
@@ -509,7 +509,7 @@ namespace NORBEDOR
 
                         amount.Add(sqlite_datareader["amount"].ToString());
 
-                        discountTemp.Add(sqlite_datareader["discount"].ToString());
+                        discountValue.Add(sqlite_datareader["discount"].ToString());
                         type.Add(sqlite_datareader["discount_type"].ToString());
                     }
 
@@ -543,7 +543,7 @@ namespace NORBEDOR
 
             amount.Clear();
 
-            discountTemp.Clear();
+            discountValue.Clear();
             type.Clear();
         }
 
@@ -604,7 +604,7 @@ namespace NORBEDOR
         /// Returns false for kit and taste barcodes, which are priced by the kit logic instead of
         /// per row.
         /// </summary>
-        private static bool cheNot(string barcode)
+        private static bool isNotKitOrTaste(string barcode)
         {
             if (barcode == "060100039928" || barcode == "060100040078" || barcode == "060100040047" || barcode == "060100040016" || barcode == "060100040108")
             {

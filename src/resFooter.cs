@@ -70,12 +70,12 @@ namespace NORBEDOR
             {
                 resFunctionAreaFunction resFunctionAreaFunction = new resFunctionAreaFunction();
 
-                string storeArr = resFunctionAreaFunction.selectQuickSale("");
+                string quickSale = resFunctionAreaFunction.selectQuickSale("");
 
                 resFunctionOrderMenu resFunctionOrderMenu = new resFunctionOrderMenu();
 
                 resFunctionOrderMenu.setFunctionMenuVariable(panel_Body);
-                resFunctionOrderMenu.showOrderMenu("0", "0", storeArr);
+                resFunctionOrderMenu.showOrderMenu("0", "0", quickSale);
             }
             else
             {
