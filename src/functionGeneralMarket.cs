@@ -33,12 +33,12 @@ namespace NORBEDOR
 
                     myconnectbasic = ibt.connectionLocal();
 
-                    SQLiteCommand myreaderbasic = myconnectbasic.CreateCommand();
+                    SQLiteCommand mycommandbasic = myconnectbasic.CreateCommand();
                     // A barcode may be stored in either column, so one scan can match several
                     // products and add several rows.
-                    myreaderbasic.CommandText = "SELECT * FROM product WHERE barcode_one=@barcode OR barcode_two=@barcode";
-                    myreaderbasic.Parameters.AddWithValue("@barcode", Regex.Match(barcode, @"\d+").Value);
-                    SQLiteDataReader sdrbasic = myreaderbasic.ExecuteReader();
+                    mycommandbasic.CommandText = "SELECT * FROM product WHERE barcode_one=@barcode OR barcode_two=@barcode";
+                    mycommandbasic.Parameters.AddWithValue("@barcode", Regex.Match(barcode, @"\d+").Value);
+                    SQLiteDataReader sdrbasic = mycommandbasic.ExecuteReader();
                     bool findNothing = true;
                     while (sdrbasic.Read())
                     {

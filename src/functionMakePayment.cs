@@ -208,7 +208,7 @@ namespace NORBEDOR
 
                     myconnectbasic = ibt.connectionLocal();
                     transaction = myconnectbasic.BeginTransaction();
-                    SQLiteCommand myreaderbasic = myconnectbasic.CreateCommand();
+                    SQLiteCommand mycommandbasic = myconnectbasic.CreateCommand();
 
                     double cashFlag=0;
                     double ccFlag=0;
@@ -238,8 +238,8 @@ namespace NORBEDOR
                     // The invoice number is the current highest sale_info id, or 0 on an empty
                     // table. It is read before the insert, so the new row's invoice is the
                     // previous row's id, not its own.
-                    myreaderbasic.CommandText = "SELECT max(id) as lagernumber FROM sale_info";
-                    SQLiteDataReader sdrbasic = myreaderbasic.ExecuteReader();
+                    mycommandbasic.CommandText = "SELECT max(id) as lagernumber FROM sale_info";
+                    SQLiteDataReader sdrbasic = mycommandbasic.ExecuteReader();
                     int flagInvoice=0;
                     while (sdrbasic.Read())
                     {
@@ -253,12 +253,12 @@ namespace NORBEDOR
                     // The helper name is the second word of the cashier label. A label with no
                     // space makes index 1 throw, and nothing is written.
                     string[] cashierFinal = label_cashier.Text.Split(' ');
-                    myreaderbasic.CommandText = "INSERT INTO sale_info (invoice, cash, cc, cash_change, redeem_lotto, pur_lotto, subtotal, gst, pst, env, dep, total, round_total, saved, time, return_to_company, staff_id, helper) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, @p17)";
+                    mycommandbasic.CommandText = "INSERT INTO sale_info (invoice, cash, cc, cash_change, redeem_lotto, pur_lotto, subtotal, gst, pst, env, dep, total, round_total, saved, time, return_to_company, staff_id, helper) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, @p17)";
                     // Every value is bound as text, so the stored form depends on the current
                     // culture's number format.
-                    addValues(myreaderbasic, flagInvoice.ToString(), cashFlag.ToString(), ccFlag.ToString(), changeFlag.ToString(), redeemFlag.ToString(), purchaseFlag.ToString(), subtotalFlag.ToString(), gstFlag.ToString(),
+                    addValues(mycommandbasic, flagInvoice.ToString(), cashFlag.ToString(), ccFlag.ToString(), changeFlag.ToString(), redeemFlag.ToString(), purchaseFlag.ToString(), subtotalFlag.ToString(), gstFlag.ToString(),
                         pstFlag.ToString(), envFlag.ToString(), depFlag.ToString(), totalFlag.ToString(), roundTotalFlag.ToString(), savedFlag.ToString(), localDateTime, label_return_to_company.Text, label_staff_id.Text, cashierFinal[1]);
-                    myreaderbasic.ExecuteNonQuery();
+                    mycommandbasic.ExecuteNonQuery();
 
 
                     // The trailing new row is skipped, so grid rows 0 to count-2 become sale
@@ -276,9 +276,9 @@ namespace NORBEDOR
                             amount = Convert.ToInt16(dataGridView1.Rows[i].Cells[3].Value.ToString());
                             price = Convert.ToDouble(dataGridView1.Rows[i].Cells[4].Value.ToString());
                             String sqlinsert = "INSERT INTO sale_product (product_id, barcode, description, amount, price, invoice, time, return_to_company, helper) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8)";
-                            myreaderbasic.CommandText = sqlinsert;
-                            addValues(myreaderbasic, product_id, barcode, description, amount.ToString(), price.ToString(), flagInvoice.ToString(), localDateTime, label_return_to_company.Text, cashierFinal[1]);
-                            myreaderbasic.ExecuteNonQuery();
+                            mycommandbasic.CommandText = sqlinsert;
+                            addValues(mycommandbasic, product_id, barcode, description, amount.ToString(), price.ToString(), flagInvoice.ToString(), localDateTime, label_return_to_company.Text, cashierFinal[1]);
+                            mycommandbasic.ExecuteNonQuery();
                         }
 
                     }
@@ -287,9 +287,9 @@ namespace NORBEDOR
                         // A sale with only lotto amounts still gets one placeholder item row.
                         // price is still 0 here, so the row records a 0 price.
                         String sqlinsert = "INSERT INTO sale_product (product_id, barcode, description, amount, price, invoice, time, return_to_company, helper) VALUES ('N/A', 'N/A', 'N/A', 'N/A', @p0, @p1, @p2, @p3, @p4)";
-                        myreaderbasic.CommandText = sqlinsert;
-                        addValues(myreaderbasic, price.ToString(), flagInvoice.ToString(), localDateTime, label_return_to_company.Text, cashierFinal[1]);
-                        myreaderbasic.ExecuteNonQuery();
+                        mycommandbasic.CommandText = sqlinsert;
+                        addValues(mycommandbasic, price.ToString(), flagInvoice.ToString(), localDateTime, label_return_to_company.Text, cashierFinal[1]);
+                        mycommandbasic.ExecuteNonQuery();
                     }
 
                     transaction.Commit();
